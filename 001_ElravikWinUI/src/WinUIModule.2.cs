@@ -1,4 +1,4 @@
-using Elravik.WinUI.Ioc.Interfaces;
+using Elravik.Ioc.Interfaces;
 using Elravik.WinUI.Interfaces.Providers;
 using Elravik.WinUI.Interfaces.Services;
 using Elravik.WinUI.ServiceProviders;

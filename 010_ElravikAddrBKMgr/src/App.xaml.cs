@@ -1,8 +1,8 @@
 using Elravik.AddrBKMgr.ViewModels;
 using Elravik.WinUI;
 using Elravik.WinUI.Interfaces.Services;
-using Elravik.WinUI.Ioc;
-using Elravik.WinUI.Ioc.Services;
+using Elravik.Ioc;
+using Elravik.Ioc.Services;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;

@@ -1,5 +1,5 @@
 using Elravik.WinUI.Interfaces.Services;
-using Elravik.WinUI.Ioc.Services;
+using Elravik.Ioc.Services;
 using Microsoft.Extensions.DependencyInjection;
 using System.ComponentModel.DataAnnotations;
 

@@ -26,7 +26,7 @@ namespace Elravik.AddrBKMgr.Views
             InitializeComponent();
 
             // Get view model from injected services
-            this.DataContext = Elravik.WinUI.Ioc.Services.IocService.Services.GetService<AddressBookViewModel>();
+            this.DataContext = Elravik.Ioc.Services.IocService.Services.GetService<AddressBookViewModel>();
         }
     }
 }

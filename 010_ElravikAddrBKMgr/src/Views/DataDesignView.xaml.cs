@@ -1,6 +1,6 @@
 using Elravik.AddrBKMgr.ViewModels;
 using Elravik.WinUI.Controls;
-using Elravik.WinUI.Ioc.Services;
+using Elravik.Ioc.Services;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.UI.Xaml.Controls;
 

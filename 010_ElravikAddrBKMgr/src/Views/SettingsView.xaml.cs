@@ -1,5 +1,5 @@
 using Elravik.AddrBKMgr.ViewModels;
-using Elravik.WinUI.Ioc;
+using Elravik.Ioc;
 using Microsoft.Extensions.DependencyInjection;
 
 namespace Elravik.AddrBKMgr.Views;
