@@ -24,6 +24,7 @@ public class WinUIModule : IModule
         services.AddSingleton<IDialogService, DialogService>();
         services.AddSingleton<ILocalisationService, LocalisationService>();
         services.AddSingleton<IApplicationService, ApplicationService>();
+        services.AddSingleton<ILoggingService, LoggingService>();
         services.AddSingleton<ISplashScreenService, SplashScreenService>();
         // If another ISettingsProvider is registered after this one, resolving a single instance
         // returns that later registration.

@@ -30,7 +30,7 @@ public class Localisation : ObservableObject, ILocalisation, IEquatable<Localisa
     /// </summary>
     public bool Equals(Localisation? other) => other is not null && this.Code == other.Code;
 
-	public override int GetHashCode() => this.Code.GetHashCode();
+	public override int GetHashCode() => this.Code?.GetHashCode() ?? 0;
 
 	public override bool Equals(object obj) => this.Equals(obj as Localisation);
     #endregion

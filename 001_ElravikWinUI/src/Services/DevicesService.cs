@@ -10,6 +10,7 @@ using Elravik.WinUI.Models;
 using Microsoft.Extensions.Logging;
 using System;
 using System.Collections.Generic;
+using Monitor = Elravik.WinUI.Devices.Monitor;
 
 namespace Elravik.WinUI.Services;
 

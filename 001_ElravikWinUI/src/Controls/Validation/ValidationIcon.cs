@@ -39,7 +39,7 @@ public class ValidationIcon : ContentControl
     }
 
     public static readonly DependencyProperty PropertyNameProperty =
-       DependencyProperty.Register(nameof(PropertyName), typeof(string), typeof(ValidationIcon), new PropertyMetadata(PropertyNameProperty, OnPropertyNamePropertyChanged));
+       DependencyProperty.Register(nameof(PropertyName), typeof(string), typeof(ValidationIcon), new PropertyMetadata(null, OnPropertyNamePropertyChanged));
 
     public string PropertyName
     {

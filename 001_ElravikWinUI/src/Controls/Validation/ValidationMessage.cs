@@ -46,7 +46,7 @@ public class ValidationMessage : ContentControl
        DependencyProperty.Register(nameof(MultiLine), typeof(bool), typeof(ValidationMessage), new PropertyMetadata(true));
 
     public static readonly DependencyProperty PropertyNameProperty =
-       DependencyProperty.Register(nameof(PropertyName), typeof(string), typeof(ValidationMessage), new PropertyMetadata(PropertyNameProperty, OnPropertyNamePropertyChanged));
+       DependencyProperty.Register(nameof(PropertyName), typeof(string), typeof(ValidationMessage), new PropertyMetadata(null, OnPropertyNamePropertyChanged));
 
     public string PropertyName
     {

@@ -13,6 +13,8 @@ namespace Elravik.WinUI.Interfaces.Services;
 
 public interface IApplicationService
 {
+    bool IsElevated { get; }
+
     Frame RootFrame { get; set; }
     /// <summary>
     /// WindowStateAttachedProperty subscribes to this window's events, so it must be set before
