@@ -141,14 +141,14 @@ public abstract class OnvifPtzControlBase : Control
     try
     {
       candidate = CreateCamera(address, username, password);
-      await candidate.ConnectAsync(ct).ConfigureAwait(false);
+      await candidate.ConnectAsync(ct).ConfigureAwait(true);
 
       var profileToken = requestedProfile;
       // An explicit ProfileToken is used as given; otherwise the first profile the camera reports
       // is used.
       if (string.IsNullOrEmpty(profileToken) && candidate.Media is not null)
       {
-        var profiles = await candidate.Media.GetProfilesAsync(candidate.ClockOffset, ct).ConfigureAwait(false);
+        var profiles = await candidate.Media.GetProfilesAsync(candidate.ClockOffset, ct).ConfigureAwait(true);
         if (profiles.Count > 0)
           profileToken = profiles[0].Token;
       }
@@ -170,7 +170,7 @@ public abstract class OnvifPtzControlBase : Control
       ApplyState();
       Connected?.Invoke(this, EventArgs.Empty);
       // Subclass setup runs only after the state is published and Connected has been raised.
-      await OnConnectionReadyAsync().ConfigureAwait(false);
+      await OnConnectionReadyAsync().ConfigureAwait(true);
     }
     catch (OperationCanceledException)
     {
