@@ -6,6 +6,7 @@
 set -euo pipefail
 cd "$(dirname "$0")/.."
 
+bash scripts/ffmpeg.sh
 dotnet build Elravik.slnx -c Release
 
 ns=elravik-test

@@ -188,6 +188,9 @@ public sealed partial class LibAvRtspRecorder : IRtspRecorder, IAsyncDisposable
         }
         finally
         {
+            // Read before FinalizeOutput, which clears the flag.
+            bool headerWritten = _headerWritten;
+
             // Trailer errors are swallowed so Cleanup always runs.
             try
             {
@@ -199,7 +202,7 @@ public sealed partial class LibAvRtspRecorder : IRtspRecorder, IAsyncDisposable
 
             Cleanup();
             _isRecording = false;
-            if (_headerWritten || failure != null)
+            if (headerWritten || failure != null)
             {
                 RaiseStopped(failure);
             }
