@@ -63,6 +63,7 @@ namespace Elravik.IPCameraViewer.ViewModels
         public ICommand NavigationStoppedCmd { get; }
         public ICommand ShowWindowCmd { get; }
         public ICommand ShowSettingsCmd { get; }
+        public ICommand ExitCmd { get; }
 
         public bool IsGoBackEnabled
         {
@@ -103,6 +104,7 @@ namespace Elravik.IPCameraViewer.ViewModels
             NavigationStoppedCmd = new RelayCommand<NavigationEventArgs>(OnNavigationStopped);
             ShowWindowCmd = new RelayCommand(OnShowWindow);
             ShowSettingsCmd = new RelayCommand(OnShowSettings);
+            ExitCmd = new RelayCommand(OnExit);
 
             // Starts empty and is filled by Loaded, so a language change before Loaded has no
             // items to relabel.
@@ -460,6 +462,16 @@ namespace Elravik.IPCameraViewer.ViewModels
             {
                 loggingService.LogError(ex, "ShellViewModel:OnShowWindow Error");
             }
+        }
+
+        /// <summary>
+        /// Marks the app as exiting and closes the window, so the closing handler saves the bounds
+        /// and lets the close go through.
+        /// </summary>
+        private void OnExit()
+        {
+            applicationService.IsExiting = true;
+            applicationService.StartupWindow.Close();
         }
 
         private void OnShowSettings()

@@ -27,6 +27,8 @@ namespace Elravik.IPCameraViewer.Views
         {
             this.InitializeComponent();
             DataContext = IocService.Services.GetService<ShellViewModel>();
+            // The notification-area icon goes with the shell, so none is left behind when the app ends.
+            Unloaded += (_, _) => TrayIcon.Dispose();
         }
     }
 }

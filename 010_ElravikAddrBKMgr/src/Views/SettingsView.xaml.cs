@@ -1,5 +1,5 @@
 using Elravik.AddrBKMgr.ViewModels;
-using Elravik.Ioc;
+using Services = Elravik.Ioc.Services;
 using Microsoft.Extensions.DependencyInjection;
 
 namespace Elravik.AddrBKMgr.Views;
