@@ -372,7 +372,8 @@ public partial class AddressBookViewModel : ObservableObject, INavigationAware
             IsDownloadingUserData = true;
             ShowUserInstructions = false;
 
-            var response = await client.GetStringAsync("https://radioid.net/static/user.csv");
+            // ADDRBKMGR_USERS_URL points the download elsewhere, e.g. at a server on this machine.
+            var response = await client.GetStringAsync(Environment.GetEnvironmentVariable("ADDRBKMGR_USERS_URL") ?? "https://radioid.net/static/user.csv");
             // For a download this is the length of the string in characters. For an opened file it
             // is the length in bytes.
             dataLength = response.Length; IsDownloadingUserData = false;
