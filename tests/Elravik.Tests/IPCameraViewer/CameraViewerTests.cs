@@ -29,11 +29,7 @@ public sealed class CameraViewerTests : IDisposable
     /// </summary>
     private ServiceProvider Container()
     {
-        var services = new ServiceCollection();
-        services.Register<WinUIModule>();
-        services.Register<IPCamerViewerUIModule>();
-        services.AddTransient<ShellViewModel>();
-        services.AddTransient<SettingsViewModel>();
+        var services = AppServices();
         services.AddSingleton<ILocalisationService, TestLocalisationService>();
         var provider = services.BuildServiceProvider();
         var settings = provider.GetRequiredService<ISettingsService>();
@@ -50,16 +46,23 @@ public sealed class CameraViewerTests : IDisposable
         Assert.True(condition());
     }
 
-    [Fact]
-    public void AppContainer_ResolvesEveryViewModel()
+    /// <summary>
+    /// The registrations of App.ConfigureServices.
+    /// </summary>
+    private static ServiceCollection AppServices()
     {
         var services = new ServiceCollection();
         services.Register<WinUIModule>();
         services.Register<IPCamerViewerUIModule>();
         services.AddTransient<ShellViewModel>();
         services.AddTransient<SettingsViewModel>();
+        return services;
+    }
 
-        using var provider = services.BuildServiceProvider(new ServiceProviderOptions { ValidateOnBuild = true });
+    [Fact]
+    public void AppContainer_ResolvesEveryViewModel()
+    {
+        using var provider = AppServices().BuildServiceProvider(new ServiceProviderOptions { ValidateOnBuild = true });
 
         var registered = provider.GetRequiredService<IServiceProviderIsService>();
         foreach (var viewModel in new[] { typeof(AddOnvifCameraViewModel), typeof(AddRTSPCameraViewModel), typeof(CamerasViewModel), typeof(CameraViewModel), typeof(SavedCamerasViewModel), typeof(ShellViewModel), typeof(SettingsViewModel) })
