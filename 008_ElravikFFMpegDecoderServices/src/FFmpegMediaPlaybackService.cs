@@ -25,7 +25,7 @@ public sealed class FFmpegMediaPlaybackService : IMediaPlaybackService
         Dictionary<string, string> rtspOptions = new(StringComparer.Ordinal)
         {
             ["rtsp_transport"] = "tcp",
-            ["stimeout"] = "5000000",       // 5 s connection timeout, microseconds
+            ["timeout"] = "5000000",        // 5 s socket timeout, microseconds
             ["rw_timeout"] = "5000000",     // 5 s read/write timeout, microseconds
             ["max_delay"] = "500000",       // limit demuxer buffering delay
             ["reorder_queue_size"] = "0",   // don't delay frames waiting for reordering (live)

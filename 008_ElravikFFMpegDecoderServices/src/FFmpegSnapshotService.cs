@@ -62,7 +62,7 @@ public sealed class FFmpegSnapshotService : ISnapshotService
             try
             {
                 ff.av_dict_set(&dictionary, "rtsp_transport", "tcp", 0);
-                ff.av_dict_set(&dictionary, "stimeout", "5000000", 0);
+                ff.av_dict_set(&dictionary, "timeout", "5000000", 0);
                 ff.av_dict_set(&dictionary, "rw_timeout", "5000000", 0);
                 ff.av_dict_set(&dictionary, "max_delay", "500000", 0);
                 ff.av_dict_set(&dictionary, "reorder_queue_size", "0", 0);
@@ -129,6 +129,9 @@ public sealed class FFmpegSnapshotService : ISnapshotService
             }
 
             bool decoded = false;
+            // Decoding starts at the first key frame: frames decoded from a stream joined mid-way
+            // refer to pictures the decoder never had and come out flat grey.
+            bool keyFrameSeen = false;
             // Reads packets until the decoder yields one frame; the loop ends only through a
             // decoded frame or one of the exceptions below.
             while (!decoded)
@@ -150,6 +153,12 @@ public sealed class FFmpegSnapshotService : ISnapshotService
                         continue;
                     }
 
+                    keyFrameSeen |= (packet->flags & ff.AV_PKT_FLAG_KEY) != 0;
+                    if (!keyFrameSeen)
+                    {
+                        continue;
+                    }
+
                     // A packet the decoder rejects is skipped rather than treated as fatal, and
                     // reading goes on with the next packet.
                     int sendError = ff.avcodec_send_packet(codecContext, packet);
@@ -160,7 +169,7 @@ public sealed class FFmpegSnapshotService : ISnapshotService
 
                     int receiveError = ff.avcodec_receive_frame(codecContext, frame);
                     // EAGAIN means the decoder needs more input before it can produce a frame,
-                    // which is common at the start of a stream before a keyframe arrives.
+                    // which is common for the first packets it is given.
                     if (receiveError == ff.AVERROR(ff.EAGAIN))
                     {
                         continue;

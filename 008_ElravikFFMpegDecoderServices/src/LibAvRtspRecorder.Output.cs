@@ -212,6 +212,7 @@ public sealed partial class LibAvRtspRecorder
         _inCtx = null;
 
         _inVideoIndex = _inAudioIndex = _outVideoIndex = _outAudioIndex = -1;
+        _lastCopyDts.Clear();
         _hasAudio = false;
         _audioCopy = false;
         _headerWritten = false;

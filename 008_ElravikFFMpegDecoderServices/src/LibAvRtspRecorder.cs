@@ -63,6 +63,10 @@ public sealed partial class LibAvRtspRecorder : IRtspRecorder, IAsyncDisposable
     /// </summary>
     private unsafe AVAudioFifo* _fifo;
     private long _audioNextPts;
+    /// <summary>
+    /// The last dts written to each output stream on the copy path, by output index.
+    /// </summary>
+    private readonly Dictionary<int, long> _lastCopyDts = [];
 
     public LibAvRtspRecorder()
     {
@@ -223,7 +227,7 @@ public sealed partial class LibAvRtspRecorder : IRtspRecorder, IAsyncDisposable
         // Forces TCP transport and sets socket and read timeouts so a silent camera makes reads
         // fail rather than wait indefinitely, and limits delay and reordering.
         ffmpeg.av_dict_set(&opts, "rtsp_transport", "tcp", 0);
-        ffmpeg.av_dict_set(&opts, "stimeout", "5000000", 0);
+        ffmpeg.av_dict_set(&opts, "timeout", "5000000", 0);
         ffmpeg.av_dict_set(&opts, "rw_timeout", "5000000", 0);
         ffmpeg.av_dict_set(&opts, "max_delay", "500000", 0);
         ffmpeg.av_dict_set(&opts, "reorder_queue_size", "0", 0);
@@ -398,7 +402,9 @@ public sealed partial class LibAvRtspRecorder : IRtspRecorder, IAsyncDisposable
 
     /// <summary>
     /// Rescales timestamps, e.g. pts 90000 in 1/90000 becomes 1000 in 1/1000, and clears pos
-    /// because the byte offset refers to the input.
+    /// because the byte offset refers to the input. A packet whose dts is not above the last one
+    /// written to its stream is dropped, since the MP4 muxer would refuse it and end the
+    /// recording; RTP AAC with several frames in one packet gives two frames the same dts.
     /// </summary>
     private unsafe void WriteCopyPacket(AVPacket* pkt, int inIndex, int outIndex)
     {
@@ -408,6 +414,16 @@ public sealed partial class LibAvRtspRecorder : IRtspRecorder, IAsyncDisposable
         pkt->stream_index = outIndex;
         ffmpeg.av_packet_rescale_ts(pkt, inStream->time_base, outStream->time_base);
         pkt->pos = -1;
+
+        if (pkt->dts != ffmpeg.AV_NOPTS_VALUE)
+        {
+            if (_lastCopyDts.TryGetValue(outIndex, out long lastDts) && pkt->dts <= lastDts)
+            {
+                return;
+            }
+
+            _lastCopyDts[outIndex] = pkt->dts;
+        }
 
         var ret = ffmpeg.av_interleaved_write_frame(_outCtx, pkt);
         if (ret < 0)

@@ -3,9 +3,9 @@
  * makes sure a stored camera list exists before any window is made. OnLaunched then takes the
  * settings and application services from the container and keeps them in fields for the closing
  * handler. It waits for the single-instance check, builds the main window with its shell and root
- * frame, applies the saved language and window bounds, and shows the window. Each close saves the
- * bounds and, unless the application service reports it is exiting, cancels the close and
- * minimizes the window instead.
+ * frame, applies the saved language and window bounds, and shows the window. Each close, and the
+ * window's Closed event on Exit, saves the bounds; unless the application service reports it is
+ * exiting, a close is cancelled and the window minimized instead.
  */
 #pragma warning disable CS1591
 
@@ -55,6 +55,7 @@ namespace Elravik.IPCameraViewer
             // Must run before any GetService call, since both the constructor and OnLaunched
             // resolve services from IocService.Services.
             IocService.SetServices(ConfigureServices());
+            IocService.Services.GetService<ILoggingService>().Initialise("Elravik\\IPCameraViewer\\logs\\log.txt");
 
             var settingsService = IocService.Services.GetService<ISettingsService>();
             settingsService.Initialise("app.settings", "Elravik\\IPCameraViewer\\", "2026IPCameraViewer");
@@ -125,13 +126,28 @@ namespace Elravik.IPCameraViewer
             }
 
             // Subscribed before Activate, so the handler is in place for every close of the
-            // window.
+            // window. Window.Close, which the tray menu's Exit calls, raises only Closed.
             appService.StartupWindow.AppWindow.Closing += OnAppWindowClosing;
+            appService.StartupWindow.Closed += (sender, e) => SaveWindowBounds();
 
             appService.StartupWindow.Activate();
         }
 
         private void OnAppWindowClosing(AppWindow sender, AppWindowClosingEventArgs args)
+        {
+            SaveWindowBounds();
+
+            // The bounds are already saved at this point either way. When not exiting, the close
+            // is cancelled and the window is minimized, so closing the window alone never ends the
+            // app.
+            if (!appService.IsExiting)
+            {
+                args.Cancel = true;
+                appService.SetMinimized(true);
+            }
+        }
+
+        private void SaveWindowBounds()
         {
             var currentBounds = appService.GetWindowBounds();
             if (currentBounds != null)
@@ -144,15 +160,6 @@ namespace Elravik.IPCameraViewer
                 // After the five window values are stored, the current settings are passed back to
                 // SetSettings.
                 settingsService.SetSettings(settingsService.GetSettings());
-            }
-
-            // The bounds are already saved at this point either way. When not exiting, the close
-            // is cancelled and the window is minimized, so closing the window alone never ends the
-            // app.
-            if (!appService.IsExiting)
-            {
-                args.Cancel = true;
-                appService.SetMinimized(true);
             }
         }
 

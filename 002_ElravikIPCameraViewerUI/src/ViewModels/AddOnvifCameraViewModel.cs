@@ -400,12 +400,14 @@ namespace Elravik.IPCameraViewer.UI.ViewModels
                 device.Connection = result;
 
                 // Reference check made after the await: if the selection changed meanwhile, the
-                // result stays on the device but is not shown.
+                // result stays on the device but is not shown. A connect error shown earlier for
+                // it is cleared.
                 if (device == SelectedCamera)
                 {
                     connection = result;
                     SelectedCameraVideoSettings(result);
                     IsConnected = true;
+                    StatusMessage = string.Empty;
                 }
             }
             catch (Exception e)

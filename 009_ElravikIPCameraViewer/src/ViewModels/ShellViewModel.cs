@@ -465,8 +465,8 @@ namespace Elravik.IPCameraViewer.ViewModels
         }
 
         /// <summary>
-        /// Marks the app as exiting and closes the window, so the closing handler saves the bounds
-        /// and lets the close go through.
+        /// Marks the app as exiting and closes the window; Window.Close raises only the window's
+        /// Closed event, on which App saves the bounds.
         /// </summary>
         private void OnExit()
         {

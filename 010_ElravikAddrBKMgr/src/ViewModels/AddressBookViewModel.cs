@@ -645,11 +645,11 @@ public partial class AddressBookViewModel : ObservableObject, INavigationAware
                     if (dataTemplate.ReplaceStrings != null)
                     {
                         // Rules run in template order against the same value, so a later rule sees
-                        // the output of earlier ones. Rules with any null part are ignored, and so
-                        // are fields whose current value is null.
+                        // the output of earlier ones. Rules with any null part or an empty Text are
+                        // ignored, and so are fields whose current value is null.
                         foreach (var rep in dataTemplate.ReplaceStrings)
                         {
-                            if (rep != null && rep.Text != null && rep.ReplaceText != null && rep.Field != null)
+                            if (rep != null && !string.IsNullOrEmpty(rep.Text) && rep.ReplaceText != null && rep.Field != null)
                             {
                                 if (item[rep.Field] != null)
                                 {

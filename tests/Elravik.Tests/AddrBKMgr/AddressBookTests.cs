@@ -83,6 +83,8 @@ public sealed class AddressBookTests : IDisposable
         template.CityFields.Add(new DataField { Name = "State" });
         template.CityFieldSeperator = "|";
         template.ReplaceStrings.Add(new ReplaceValue { Field = "Country", Text = "United States", ReplaceText = "USA" });
+        // A rule whose Text was cleared in the designer's grid is skipped.
+        template.ReplaceStrings.Add(new ReplaceValue { Field = "City", Text = "", ReplaceText = "x" });
         template.ReplaceStrings.Add(new ReplaceValue { Field = "Country", Text = "USA", ReplaceText = "US" });
         File.WriteAllText(TemplatePath, JsonSerializer.Serialize(template));
         string csv = "RADIO_ID,CALLSIGN,FIRST_NAME,LAST_NAME,CITY,STATE,COUNTRY\r\n"

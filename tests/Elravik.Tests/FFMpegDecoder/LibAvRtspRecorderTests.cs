@@ -1,3 +1,5 @@
+using System.Net;
+using System.Net.Sockets;
 using Elravik.FFMpegDecoder.Services;
 using FFmpeg.AutoGen;
 
@@ -13,9 +15,9 @@ public sealed class LibAvRtspRecorderTests : IDisposable
     /// Records the test stream for a moment and returns the codecs of the file's streams, with how
     /// the recording ended.
     /// </summary>
-    private async Task<(List<AVCodecID> Codecs, RecordingStoppedEventArgs? Stopped)> RecordAsync(RecordingAudioMode audioMode)
+    private async Task<(List<AVCodecID> Codecs, RecordingStoppedEventArgs? Stopped)> RecordAsync(RecordingAudioMode audioMode, string sourceAudio = "pcm_mulaw")
     {
-        await using var source = await RtspTestSource.StartAsync();
+        await using var source = await RtspTestSource.StartAsync(sourceAudio);
         string output = Path.Combine(folder, "recording.mp4");
         await using var recorder = new LibAvRtspRecorder();
         var stopped = new TaskCompletionSource<RecordingStoppedEventArgs>();
@@ -50,10 +52,15 @@ public sealed class LibAvRtspRecorderTests : IDisposable
         }
     }
 
-    [Fact]
-    public async Task Records_VideoCopied_AndG711AudioAsAac_ThenRaisesStopped()
+    /// <summary>
+    /// G.711 audio goes through the transcode path, AAC through the copy path.
+    /// </summary>
+    [Theory]
+    [InlineData("pcm_mulaw")]
+    [InlineData("aac")]
+    public async Task Records_VideoCopied_AndAudioAsAac_ThenRaisesStopped(string sourceAudio)
     {
-        var (codecs, stopped) = await RecordAsync(RecordingAudioMode.Aac);
+        var (codecs, stopped) = await RecordAsync(RecordingAudioMode.Aac, sourceAudio);
 
         Assert.Equal([AVCodecID.AV_CODEC_ID_MPEG4, AVCodecID.AV_CODEC_ID_AAC], codecs);
         Assert.NotNull(stopped);
@@ -69,17 +76,27 @@ public sealed class LibAvRtspRecorderTests : IDisposable
         Assert.Equal([AVCodecID.AV_CODEC_ID_MPEG4], codecs);
     }
 
-    [Fact]
-    public async Task StartAsync_FailsForAnAddressNothingAnswers()
+    /// <summary>
+    /// A closed port refuses at once; a listener that accepts and never answers ends in the
+    /// demuxer's socket timeout.
+    /// </summary>
+    [Theory]
+    [InlineData(false)]
+    [InlineData(true)]
+    public async Task StartAsync_FailsForAnAddressNothingAnswers(bool listening)
     {
         await using var recorder = new LibAvRtspRecorder();
+        int port = TestNetwork.FreePort();
+        using var silent = new TcpListener(IPAddress.Loopback, port);
+        if (listening)
+            silent.Start();
         var options = new RecordingOptions
         {
-            Source = new Uri($"rtsp://127.0.0.1:{TestNetwork.FreePort()}/live"),
+            Source = new Uri($"rtsp://127.0.0.1:{port}/live"),
             OutputPath = Path.Combine(folder, "none.mp4"),
         };
 
-        var error = await Assert.ThrowsAsync<InvalidOperationException>(() => recorder.StartAsync(options));
+        var error = await Assert.ThrowsAsync<InvalidOperationException>(() => recorder.StartAsync(options).WaitAsync(TimeSpan.FromSeconds(15)));
 
         Assert.Contains("avformat_open_input", error.Message);
         Assert.False(recorder.IsRecording);

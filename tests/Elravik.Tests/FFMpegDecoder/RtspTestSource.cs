@@ -7,10 +7,10 @@ namespace Elravik.Tests.FFMpegDecoder;
 
 /// <summary>
 /// The recorder's test stream: FFmpeg 7.1's ffmpeg program (built by scripts/ffmpeg.sh) generates
-/// a video (MPEG-4) and a G.711 tone in real time and sends them as RTP to local UDP ports. ffmpeg
-/// cannot serve RTSP itself (its listen mode only receives), so this minimal RTSP server on
-/// 127.0.0.1 describes that stream and hands its packets to the client over TCP, interleaved, as a
-/// camera does.
+/// a video (MPEG-4) and a tone (G.711, or the codec given) in real time and sends them as RTP to
+/// local UDP ports. ffmpeg cannot serve RTSP itself (its listen mode only receives), so this
+/// minimal RTSP server on 127.0.0.1 describes that stream and hands its packets to the client over
+/// TCP, interleaved, as a camera does.
 /// </summary>
 public sealed class RtspTestSource : IAsyncDisposable
 {
@@ -27,7 +27,7 @@ public sealed class RtspTestSource : IAsyncDisposable
 
     public Uri Url => new($"rtsp://127.0.0.1:{((IPEndPoint)listener.LocalEndpoint).Port}/live");
 
-    public static async Task<RtspTestSource> StartAsync()
+    public static async Task<RtspTestSource> StartAsync(string audioCodec = "pcm_mulaw")
     {
         var source = new RtspTestSource();
         int Port(int track) => ((IPEndPoint)source.rtp[2 * track].Client.LocalEndPoint!).Port;
@@ -43,7 +43,7 @@ public sealed class RtspTestSource : IAsyncDisposable
             "-hide_banner", "-loglevel", "error", "-filter_complex",
             "testsrc=size=320x240:rate=25,realtime[v];sine=frequency=440:sample_rate=8000,arealtime[a]",
             "-map", "[v]", "-c:v", "mpeg4", "-flags:v", "+global_header", "-g", "25", "-f", "rtp", $"rtp://127.0.0.1:{Port(0)}",
-            "-map", "[a]", "-c:a", "pcm_mulaw", "-f", "rtp", $"rtp://127.0.0.1:{Port(1)}",
+            "-map", "[a]", "-c:a", audioCodec, "-f", "rtp", $"rtp://127.0.0.1:{Port(1)}",
             "-sdp_file", source.sdpPath,
         })
         {

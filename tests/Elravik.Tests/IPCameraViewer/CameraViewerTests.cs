@@ -121,9 +121,13 @@ public sealed class CameraViewerTests : IDisposable
         await Until(() => !vm.IsSearching && vm.SelectedCamera is not null);
         Assert.True(vm.SelectedCamera.RequiresAuthentication);
         vm.Username = "admin";
+        vm.Password = "wrong";
+        vm.ConnectCmd.Execute(null);
+        await Until(() => !vm.IsConnecting && vm.StatusMessage == "Resources/OnvifStatusConnectError/Text");
         vm.Password = "p@ss word";
         vm.ConnectCmd.Execute(null);
         await Until(() => vm.IsConnected && vm.SelectedMediaProfile is not null && vm.RtspUri is not null);
+        Assert.Empty(vm.StatusMessage);
         vm.SaveCmd.Execute(null);
 
         var saved = Assert.IsType<OnvifCamera>(Assert.Single(provider.GetRequiredService<ISettingsService>().GetAppSetting<CameraList>("CameraList").Cameras));
