@@ -180,7 +180,12 @@ public abstract class OnvifPtzControlBase : Control
     }
     catch (Exception ex)
     {
-      candidate?.Dispose();
+      // A camera already published, when the subclass setup fails, is cleared with the rest of the
+      // shared state; an unpublished one is only disposed.
+      if (candidate is not null && ReferenceEquals(candidate, _camera))
+        DisconnectCameraOnly();
+      else
+        candidate?.Dispose();
       // A failure from a replaced attempt is silent; only the current attempt reports
       // ConnectionFailed.
       if (generation == _connectGeneration)

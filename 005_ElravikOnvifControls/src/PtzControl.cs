@@ -347,6 +347,21 @@ public sealed class PtzControl : OnvifPtzControlBase
         base.OnKeyUp(e);
     }
 
+    /// <summary>
+    /// the key-up of a key held while focus leaves the control never arrives, so the held keys are
+    /// dropped and their move stopped here.
+    /// </summary>
+    protected override void OnLostFocus(RoutedEventArgs e)
+    {
+        if (_pressedKeys.Count > 0)
+        {
+            _pressedKeys.Clear();
+            StopAsync();
+        }
+
+        base.OnLostFocus(e);
+    }
+
     private bool TryGetKeyVector(VirtualKey key , out (double Pan , double Tilt , double Zoom) vector)
     {
         // repeats ApplyState's capability test, so keys for a disabled kind of move fall through

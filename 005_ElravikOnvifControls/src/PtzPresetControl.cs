@@ -44,6 +44,11 @@ public sealed class PtzPresetControl : OnvifPtzControlBase
     /// ReplacePresets refills it in place, so the binding follows every reload.
     /// </summary>
     private readonly ObservableCollection<PtzPreset> _presets = new();
+    /// <summary>
+    /// True once the presets of the current connection have been fetched, so the home check never
+    /// runs on a list that a failed or discarded fetch left empty.
+    /// </summary>
+    private bool _presetsLoaded;
 
     /// <summary>
     /// Each part field is null when the current template lacks that part, and every use checks for
@@ -259,6 +264,7 @@ public sealed class PtzPresetControl : OnvifPtzControlBase
         }
 
         ReplacePresets(presets);
+        _presetsLoaded = true;
     }
 
     /// <summary>
@@ -319,6 +325,7 @@ public sealed class PtzPresetControl : OnvifPtzControlBase
     protected override void OnConnectionCleared()
     {
         HasPresets = false;
+        _presetsLoaded = false;
         // Also clears the selection and raises PresetsChanged, so listeners see the empty list.
         ReplacePresets(Array.Empty<PtzPreset>());
     }
@@ -456,7 +463,7 @@ public sealed class PtzPresetControl : OnvifPtzControlBase
     {
         var client = PtzClient;
         var token = ActiveProfileToken;
-        if (client is null || string.IsNullOrEmpty(token) || !(Capabilities?.SupportsPresets ?? false))
+        if (client is null || string.IsNullOrEmpty(token) || !(Capabilities?.SupportsPresets ?? false) || !_presetsLoaded)
         {
             return;
         }

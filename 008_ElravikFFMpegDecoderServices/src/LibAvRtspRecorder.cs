@@ -105,7 +105,9 @@ public sealed partial class LibAvRtspRecorder : IRtspRecorder, IAsyncDisposable
 
             _isRecording = true;
             _outputPath = options.OutputPath;
-            // Linked so that either the caller's token or StopAsync can end the worker.
+            // Linked so that either the caller's token or StopAsync can end the worker. A source
+            // left by a worker that ended by itself, with no StopAsync, is disposed first.
+            _cts?.Dispose();
             _cts = CancellationTokenSource.CreateLinkedTokenSource(cancellationToken);
             // Continuations run asynchronously so code awaiting the start does not run on the
             // worker thread and hold up the packet pump.

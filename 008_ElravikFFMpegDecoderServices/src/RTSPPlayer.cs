@@ -171,10 +171,12 @@ public sealed class RTSPPlayer : Control
         }
         if (player.mediaPlayerElement is not null)
         {
+            // A cleared or invalid URL stops what was playing, since Source no longer names it.
             if (string.IsNullOrWhiteSpace(e.NewValue as string)
                         || !Uri.TryCreate(e.NewValue as string, UriKind.Absolute, out Uri? streamUri))
             {
-                throw new InvalidOperationException("RTSP URL is missing or invalid.");
+                player.StopPlayback();
+                return;
             }
             player.StartPlayback(streamUri);
         }
@@ -255,9 +257,18 @@ public sealed class RTSPPlayer : Control
     public RTSPPlayer()
     {
         DefaultStyleKey = typeof(RTSPPlayer);
-        // Leaving the visual tree ends playback and any recording; the parts are wired later, in
-        // OnApplyTemplate, because the template does not exist yet.
+        // Leaving the visual tree ends playback and any recording, and coming back, as when
+        // switching tabs, starts the playback that the unload stopped (only StopPlayback leaves
+        // the open's token cancelled); the parts are wired later, in OnApplyTemplate, because the
+        // template does not exist yet.
         Unloaded += (_, _) => StopPlayback();
+        Loaded += (_, _) =>
+        {
+            if (lifetimeCts is { IsCancellationRequested: true } && Uri.TryCreate(Source, UriKind.Absolute, out Uri? streamUri))
+            {
+                StartPlayback(streamUri);
+            }
+        };
 
         controlsHideTimer = new DispatcherTimer
         {
@@ -358,10 +369,17 @@ public sealed class RTSPPlayer : Control
             if (token.IsCancellationRequested)
             {
                 handle.Dispose();
-                SetProgressActive(false);
+                // A newer open keeps the ring for itself; only a stop hides it.
+                if (token == lifetimeCts?.Token)
+                {
+                    SetProgressActive(false);
+                }
                 return;
             }
 #pragma warning disable CA1422  
+            // The stream already playing, if any, is released once the new one is attached.
+            MediaSourceHandle? previousHandle = currentHandle;
+            MediaPlayer? previousPlayer = currentPlayer;
             currentHandle = handle;
             // The player takes the current IsMuted and Volume here because ApplyVolumeToPlayer
             // ignores changes while currentPlayer is null. currentPlayer is assigned last, after
@@ -380,12 +398,17 @@ public sealed class RTSPPlayer : Control
             mediaPlayerElement.SetMediaPlayer(player);
             mediaPlayerElement.Source = handle.PlaybackItem;
             currentPlayer = player;
+            previousPlayer?.Dispose();
+            previousHandle?.Dispose();
         }
         catch
         {
-            // Any failure, including a cancellation thrown by the service, only hides the ring;
-            // playback simply does not start.
-            SetProgressActive(false);
+            // Any failure, including a cancellation thrown by the service, only hides the ring,
+            // unless a newer open has taken over; playback simply does not start.
+            if (token == lifetimeCts?.Token)
+            {
+                SetProgressActive(false);
+            }
 
         }
 
@@ -404,10 +427,13 @@ public sealed class RTSPPlayer : Control
         recorder = null;
         if (recorderToStop is not null)
         {
-            // The recorder is unsubscribed before StopAsync, so its stop does not reach
-            // OnRecorderStopped; StopAsync is not awaited.
+            // The recorder is unsubscribed before it is stopped and disposed, so its stop does not
+            // reach OnRecorderStopped, and the state that handler would clear is cleared here;
+            // the disposal is not awaited.
             recorderToStop.Stopped -= OnRecorderStopped;
-            _ = recorderToStop.StopAsync();
+            _ = recorderToStop.DisposeAsync();
+            IsRecording = false;
+            SetRecordButtonState(false);
         }
 
         if (mediaPlayerElement is not null)

@@ -54,8 +54,10 @@ internal static class Monitor
         string DisplayDeviceID = wmi.DeviceID; // DeviceID from above
         using (ManagementObjectSearcher mos = new ManagementObjectSearcher("Root\\WMI", "SELECT * FROM WmiMonitorID"))
         {
-            foreach (ManagementObject mo in mos.Get())
+            using ManagementObjectCollection results = mos.Get();
+            foreach (ManagementObject mo in results)
             {
+                using ManagementObject entry = mo;
                 string instanceName = mo["InstanceName"].ToString();
                 // Every "_0" is removed and backslashes become '#' before the substring test, so
                 // "DISPLAY\ABC\1&2_0" is looked for as "DISPLAY#ABC#1&2"; the first matching entry

@@ -131,7 +131,14 @@ public class SettingsFileProvider(IThemeService themeService, ILogger<SettingsFi
         {
             if (settings.ApplicationSettings[key] is JsonElement element)
             {
-                return JsonSerializer.Deserialize<T>(element.GetRawText());
+                try
+                {
+                    return JsonSerializer.Deserialize<T>(element.GetRawText());
+                }
+                catch (JsonException)
+                {
+                    return default;
+                }
             }
             if (settings.ApplicationSettings[key] is T typedValue)
             {

@@ -37,6 +37,8 @@ public class LoggingService : ILoggingService
                    Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData),
                    logFilename);
 
+        // A logger made by an earlier call is flushed and its file closed before it is replaced.
+        (internalLogger as IDisposable)?.Dispose();
         internalLogger = new LoggerConfiguration()
              .MinimumLevel.Verbose()
             .WriteTo.File(

@@ -88,14 +88,30 @@ public class NetworkingService : INetworkingService, IDisposable
     private void OnNetworkAvailabilityChanged(object? sender, NetworkAvailabilityEventArgs e)
     {
         // Events can still arrive after StopMonitoring. In that case _cts is null and the probe
-        // runs with no token.
-        System.Threading.CancellationToken token = _cts?.Token ?? System.Threading.CancellationToken.None;
+        // runs with no token, or the source was disposed meanwhile and no probe runs.
+        System.Threading.CancellationToken token;
+        try
+        {
+            token = _cts?.Token ?? System.Threading.CancellationToken.None;
+        }
+        catch (ObjectDisposedException)
+        {
+            return;
+        }
         _ = this.ProbeAndRaiseAsync(token);
     }
 
     private void OnNetworkChanged(object? sender, EventArgs e)
     {
-        System.Threading.CancellationToken token = _cts?.Token ?? System.Threading.CancellationToken.None;
+        System.Threading.CancellationToken token;
+        try
+        {
+            token = _cts?.Token ?? System.Threading.CancellationToken.None;
+        }
+        catch (ObjectDisposedException)
+        {
+            return;
+        }
         _ = this.ProbeAndRaiseAsync(token);
     }
 

@@ -48,8 +48,8 @@ namespace Elravik.IPCameraViewer.UI.ViewModels
         private bool isConnecting;
         /// <summary>
         /// Connection of the selected device, used by OnSelectProfile to look up stream URIs; it is
-        /// set only when the selected device has or gains a connection, and a later selection
-        /// without a connection does not clear it.
+        /// set when the selected device has or gains a connection, and cleared, with the profiles
+        /// and RtspUri, when a device without one is selected.
         /// </summary>
         private OnvifConnection connection;
 
@@ -186,6 +186,11 @@ namespace Elravik.IPCameraViewer.UI.ViewModels
             }
             else
             {
+                // Nothing of the previous device may be saved with this one.
+                connection = null;
+                MediaProfiles.Clear();
+                SelectedMediaProfile = null;
+                RtspUri = null;
                 IsConnected = false;
             }
         }
@@ -199,7 +204,20 @@ namespace Elravik.IPCameraViewer.UI.ViewModels
 
             // Cameras is cleared only after the search returns, so the previous results stay
             // listed while IsSearching is true.
-            List<CameraDevice> found = await onvifService.Search();
+            List<CameraDevice> found;
+            try
+            {
+                found = await onvifService.Search();
+            }
+            catch (Exception e)
+            {
+                // For example no network adapter: the search ends with its error shown.
+                IsSearching = false;
+                StatusMessage = string.Format(
+                    localisationService.GetResourceString("Resources/OnvifStatusSearchError/Text"),
+                    e.Message);
+                return;
+            }
 
             Cameras.Clear();
             foreach (CameraDevice camera in found)
@@ -334,7 +352,7 @@ namespace Elravik.IPCameraViewer.UI.ViewModels
         /// </summary>
         private void SaveCameraToSettings(OnvifCamera camera)
         {
-            var cameraList = settingsService.GetAppSetting<CameraList>("CameraList");
+            var cameraList = settingsService.GetAppSetting<CameraList>("CameraList") ?? new CameraList();
 
             cameraList.Cameras.Add(camera);
 
@@ -343,14 +361,23 @@ namespace Elravik.IPCameraViewer.UI.ViewModels
 
         /// <summary>
         /// Fetches the stream URI for the chosen profile's token over the current connection;
-        /// before any connection exists it does nothing.
+        /// before any connection exists it does nothing. A failed request is shown as a status.
         /// </summary>
         private async void OnSelectProfile()
         {
             if (SelectedMediaProfile != null && connection != null)
             {
-                var uri = await onvifService.GetRtspUri(connection, SelectedMediaProfile.Token);
-                RtspUri = uri.ToString();
+                try
+                {
+                    var uri = await onvifService.GetRtspUri(connection, SelectedMediaProfile.Token);
+                    RtspUri = uri.ToString();
+                }
+                catch (Exception e)
+                {
+                    StatusMessage = string.Format(
+                        localisationService.GetResourceString("Resources/OnvifStatusConnectError/Text"),
+                        e.Message);
+                }
             }
         }
 
@@ -405,9 +432,9 @@ namespace Elravik.IPCameraViewer.UI.ViewModels
                 if (device == SelectedCamera)
                 {
                     connection = result;
+                    StatusMessage = string.Empty;
                     SelectedCameraVideoSettings(result);
                     IsConnected = true;
-                    StatusMessage = string.Empty;
                 }
             }
             catch (Exception e)
@@ -435,14 +462,24 @@ namespace Elravik.IPCameraViewer.UI.ViewModels
         /// <summary>
         /// Loads the selected device's profiles: fetches the stream URI of the first profile, then
         /// wraps each profile in a CameraProfile and selects the first. Profiles[0] supplies the
-        /// initial URI, so the connection needs at least one profile. The parameter hides the
-        /// connection field of the same name.
+        /// initial URI, so a connection without profiles, like a failed URI request, is shown as
+        /// a status. The parameter hides the connection field of the same name.
         /// </summary>
         private async void SelectedCameraVideoSettings(OnvifConnection connection)
         {
             MediaProfiles.Clear();
-            var uri = await onvifService.GetRtspUri(connection, connection.Profiles[0].Token);
-            RtspUri = uri.ToString();
+            try
+            {
+                var uri = await onvifService.GetRtspUri(connection, connection.Profiles[0].Token);
+                RtspUri = uri.ToString();
+            }
+            catch (Exception e)
+            {
+                StatusMessage = string.Format(
+                    localisationService.GetResourceString("Resources/OnvifStatusConnectError/Text"),
+                    e.Message);
+                return;
+            }
             foreach (var profile in connection.Profiles)
             {
                 MediaProfiles.Add(new CameraProfile(profile));

@@ -95,14 +95,24 @@ namespace Elravik.IPCameraViewer.UI.ViewModels
 
         /// <summary>
         /// A new collection replaces the old one rather than being filled in place, so the view
-        /// rebinds once when the results arrive.
+        /// rebinds once when the results arrive. A failed discovery, for example with no network,
+        /// leaves the list as it was.
         /// </summary>
         private async void OnSearch()
         {
             IsSearching = true;
-            var discovered = await rtspDiscoveryService.Search();
-            DiscoveredCameras = new ObservableCollection<RtspCamera>(discovered);
-            IsSearching = false;
+            try
+            {
+                var discovered = await rtspDiscoveryService.Search();
+                DiscoveredCameras = new ObservableCollection<RtspCamera>(discovered);
+            }
+            catch (Exception)
+            {
+            }
+            finally
+            {
+                IsSearching = false;
+            }
         }
 
         /// <summary>
@@ -145,7 +155,7 @@ namespace Elravik.IPCameraViewer.UI.ViewModels
         /// </summary>
         private void OnSave()
         {
-            var cameraList = settingsService.GetAppSetting<CameraList>("CameraList");
+            var cameraList = settingsService.GetAppSetting<CameraList>("CameraList") ?? new CameraList();
 
             cameraList.Cameras.Add(new IPCamera() { Name = Name, Url = Url });
 

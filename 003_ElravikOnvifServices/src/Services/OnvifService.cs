@@ -62,24 +62,33 @@ namespace Elravik.Onvif.Services.Services
             // checks it first.
             Uri deviceServiceUri = new Uri(address);
             OnvifCamera onvif = new OnvifCamera(deviceServiceUri, username, password);
-            await onvif.ConnectAsync(this.cancellationToken).ConfigureAwait(false);
-
-            // Both requests pass the camera's ClockOffset, which is read only after ConnectAsync
-            // has completed.
-            DeviceInformation info = await onvif.Device
-                .GetDeviceInformationAsync(onvif.ClockOffset, this.cancellationToken).ConfigureAwait(false);
-
-            // A camera without a media service yields an empty profile list rather than null, so
-            // Profiles is never null on this path.
-            IReadOnlyList<MediaProfile> profiles = Array.Empty<MediaProfile>();
-            if (onvif.Media is not null)
+            try
             {
-                profiles = await onvif.Media
-                    .GetProfilesAsync(onvif.ClockOffset, this.cancellationToken).ConfigureAwait(false);
-            }
+                await onvif.ConnectAsync(this.cancellationToken).ConfigureAwait(false);
 
-            // The caller becomes the owner of the camera through this connection.
-            return new OnvifConnection(onvif, info, profiles);
+                // Both requests pass the camera's ClockOffset, which is read only after
+                // ConnectAsync has completed.
+                DeviceInformation info = await onvif.Device
+                    .GetDeviceInformationAsync(onvif.ClockOffset, this.cancellationToken).ConfigureAwait(false);
+
+                // A camera without a media service yields an empty profile list rather than null,
+                // so Profiles is never null on this path.
+                IReadOnlyList<MediaProfile> profiles = Array.Empty<MediaProfile>();
+                if (onvif.Media is not null)
+                {
+                    profiles = await onvif.Media
+                        .GetProfilesAsync(onvif.ClockOffset, this.cancellationToken).ConfigureAwait(false);
+                }
+
+                // The caller becomes the owner of the camera through this connection.
+                return new OnvifConnection(onvif, info, profiles);
+            }
+            catch
+            {
+                // A failed connect owns nothing, so the camera is released here.
+                onvif.Dispose();
+                throw;
+            }
         }
 
         public async Task<Uri> GetRtspUri(OnvifConnection connection, string profileToken, CancellationToken cancellationToken = default)

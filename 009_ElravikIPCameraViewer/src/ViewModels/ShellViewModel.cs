@@ -184,6 +184,8 @@ namespace Elravik.IPCameraViewer.ViewModels
                     {
                         frame.BackStack.RemoveAt(frame.BackStack.Count - 1);
                     }
+                    // The reload's OnNavigated read CanGoBack before the entry was dropped.
+                    ValidateNavigationCanGoBack();
                 }
             }
             catch (Exception ex)
@@ -246,7 +248,7 @@ namespace Elravik.IPCameraViewer.ViewModels
 
         /// <summary>
         /// Mirrors RootFrame.CanGoBack into the bound IsGoBackEnabled; OnNavigated calls it after
-        /// every completed navigation.
+        /// every completed navigation, and ReloadCurrentPage after it drops the reload's entry.
         /// </summary>
         private void ValidateNavigationCanGoBack()
         {

@@ -410,14 +410,19 @@ public partial class AddressBookViewModel : ObservableObject, INavigationAware
         catch (Exception ex)
         {
             loggingService.LogError(ex, "AddressBook:OnNavigatedTo Error");
-            throw;
+            // The page returns to its starting state, so the user can try again.
+            IsDownloadingUserData = false;
+            IsConvertingUserData = false;
+            ShowUserInstructions = true;
+            IsDownloadEnabled = true;
+            IsOpenEnabled = true;
         }
     }
 
     /// <summary>
     /// Writes the converted records, not the originals. A picked name without a ".csv" ending,
-    /// compared case-insensitively, gets one appended. Failures are logged and not rethrown, unlike
-    /// the other handlers.
+    /// compared case-insensitively, gets one appended. Failures are logged and not rethrown, like
+    /// those of the download and open handlers.
     /// </summary>
     private async void OnSaveFile()
     {
@@ -502,7 +507,12 @@ public partial class AddressBookViewModel : ObservableObject, INavigationAware
         catch (Exception ex)
         {
             loggingService.LogError(ex, "AddressBook:OnOpenFile Error");
-            throw;
+            // The page returns to its starting state, so the user can try again.
+            IsDownloadingUserData = false;
+            IsConvertingUserData = false;
+            ShowUserInstructions = true;
+            IsDownloadEnabled = true;
+            IsOpenEnabled = true;
         }
     }
 
@@ -743,8 +753,9 @@ public partial class AddressBookViewModel : ObservableObject, INavigationAware
                     newRecord.FirstName = newRecord.FirstName?.Trim();
                     // Truncation keeps MaxLength characters. The ellipsis is added afterwards, so
                     // a truncated value is MaxLength + 3 long. For example, with a maximum of 5,
-                    // "Alexander" becomes "Alexa...". Values at or under the limit are left alone.
-                    if (dataTemplate.FirstNameRestrictLength && newRecord.FirstName.Length > dataTemplate.FirstNameMaxLength)
+                    // "Alexander" becomes "Alexa...". Values at or under the limit, and a value
+                    // left null by a template without source fields, are left alone.
+                    if (dataTemplate.FirstNameRestrictLength && newRecord.FirstName?.Length > dataTemplate.FirstNameMaxLength)
                     {
                         newRecord.FirstName = newRecord.FirstName.Substring(0, dataTemplate.FirstNameMaxLength);
                         if (dataTemplate.FirstNameIncludeEllipsis)
@@ -762,7 +773,7 @@ public partial class AddressBookViewModel : ObservableObject, INavigationAware
                     if (newRecord.LastName != null && newRecord.LastName.EndsWith(sep))
                     { newRecord.LastName = newRecord.LastName.Substring(0, newRecord.LastName.Length - sep.Length); }
                     newRecord.LastName = newRecord.LastName?.Trim();
-                    if (dataTemplate.LastNameRestrictLength && newRecord.LastName.Length > dataTemplate.LastNameMaxLength)
+                    if (dataTemplate.LastNameRestrictLength && newRecord.LastName?.Length > dataTemplate.LastNameMaxLength)
                     {
                         newRecord.LastName = newRecord.LastName.Substring(0, dataTemplate.LastNameMaxLength);
                         if (dataTemplate.LastNameIncludeEllipsis)
@@ -780,7 +791,7 @@ public partial class AddressBookViewModel : ObservableObject, INavigationAware
                     if (newRecord.City != null && newRecord.City.EndsWith(sep))
                     { newRecord.City = newRecord.City.Substring(0, newRecord.City.Length - sep.Length); }
                     newRecord.City = newRecord.City?.Trim();
-                    if (dataTemplate.CityRestrictLength && newRecord.City.Length > dataTemplate.CityMaxLength)
+                    if (dataTemplate.CityRestrictLength && newRecord.City?.Length > dataTemplate.CityMaxLength)
                     {
                         newRecord.City = newRecord.City.Substring(0, dataTemplate.CityMaxLength);
                         if (dataTemplate.CityIncludeEllipsis)
@@ -798,7 +809,7 @@ public partial class AddressBookViewModel : ObservableObject, INavigationAware
                     if (newRecord.State != null && newRecord.State.EndsWith(sep))
                     { newRecord.State = newRecord.State.Substring(0, newRecord.State.Length - sep.Length); }
                     newRecord.State = newRecord.State?.Trim();
-                    if (dataTemplate.StateRestrictLength && newRecord.State.Length > dataTemplate.StateMaxLength)
+                    if (dataTemplate.StateRestrictLength && newRecord.State?.Length > dataTemplate.StateMaxLength)
                     {
                         newRecord.State = newRecord.State.Substring(0, dataTemplate.StateMaxLength);
                         if (dataTemplate.StateIncludeEllipsis)
@@ -816,7 +827,7 @@ public partial class AddressBookViewModel : ObservableObject, INavigationAware
                     if (newRecord.Country != null && newRecord.Country.EndsWith(sep))
                     { newRecord.Country = newRecord.Country.Substring(0, newRecord.Country.Length - sep.Length); }
                     newRecord.Country = newRecord.Country?.Trim();
-                    if (dataTemplate.CountryRestrictLength && newRecord.Country.Length > dataTemplate.CountryMaxLength)
+                    if (dataTemplate.CountryRestrictLength && newRecord.Country?.Length > dataTemplate.CountryMaxLength)
                     {
                         newRecord.Country = newRecord.Country.Substring(0, dataTemplate.CountryMaxLength);
                         if (dataTemplate.CountryIncludeEllipsis)

@@ -311,7 +311,7 @@ public class DataDesignViewModel : ObservableObject, INavigationAware
     {
         try
         {
-            DataField item = DataTemplate.FirstNameFields.First(f => f.Name == field.Name);
+            DataField item = DataTemplate.FirstNameFields.First(f => f == field);
             if (item == null)
             {
                 return;
@@ -327,13 +327,13 @@ public class DataDesignViewModel : ObservableObject, INavigationAware
     }
 
     /// <summary>
-    /// Same lookup by Name as OnDelFirstNameField, applied to the last-name list.
+    /// Same lookup of the chosen entry as OnDelFirstNameField, applied to the last-name list.
     /// </summary>
     private void OnDelLastNameField(DataField field)
     {
         try
         {
-            DataField item = DataTemplate.LastNameFields.First(f => f.Name == field.Name);
+            DataField item = DataTemplate.LastNameFields.First(f => f == field);
             if (item == null)
             {
                 return;
@@ -349,13 +349,13 @@ public class DataDesignViewModel : ObservableObject, INavigationAware
     }
 
     /// <summary>
-    /// Same lookup by Name as OnDelFirstNameField, applied to the city list.
+    /// Same lookup of the chosen entry as OnDelFirstNameField, applied to the city list.
     /// </summary>
     private void OnDelCityField(DataField field)
     {
         try
         {
-            DataField item = DataTemplate.CityFields.First(f => f.Name == field.Name);
+            DataField item = DataTemplate.CityFields.First(f => f == field);
             if (item == null)
             {
                 return;
@@ -371,13 +371,13 @@ public class DataDesignViewModel : ObservableObject, INavigationAware
     }
 
     /// <summary>
-    /// Same lookup by Name as OnDelFirstNameField, applied to the state list.
+    /// Same lookup of the chosen entry as OnDelFirstNameField, applied to the state list.
     /// </summary>
     private void OnDelStateField(DataField field)
     {
         try
         {
-            DataField item = DataTemplate.StateFields.First(f => f.Name == field.Name);
+            DataField item = DataTemplate.StateFields.First(f => f == field);
             if (item == null)
             {
                 return;
@@ -393,13 +393,13 @@ public class DataDesignViewModel : ObservableObject, INavigationAware
     }
 
     /// <summary>
-    /// Same lookup by Name as OnDelFirstNameField, applied to the country list.
+    /// Same lookup of the chosen entry as OnDelFirstNameField, applied to the country list.
     /// </summary>
     private void OnDelCountryField(DataField field)
     {
         try
         {
-            DataField item = DataTemplate.CountryFields.First(f => f.Name == field.Name);
+            DataField item = DataTemplate.CountryFields.First(f => f == field);
             if (item == null)
             {
                 return;
@@ -430,8 +430,8 @@ public class DataDesignViewModel : ObservableObject, INavigationAware
         }
         catch (Exception ex)
         {
+            // A failed save, such as an unwritable folder, is logged; the page is left anyway.
             loggingService.LogError(ex, "DataDesigner:OnNavigatedFrom Error");
-            throw;
         }
     }
 
@@ -516,8 +516,8 @@ public class DataDesignViewModel : ObservableObject, INavigationAware
         }
         catch (Exception ex)
         {
+            // A saved template that cannot be read is logged, and the current template stays.
             loggingService.LogError(ex, "DataDesigner:OnNavigatedTo Error");
-            throw;
         }
     }
 

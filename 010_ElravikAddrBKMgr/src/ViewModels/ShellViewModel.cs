@@ -27,7 +27,7 @@ public class ShellViewModel : ObservableObject, IPageAware
     private NavigationViewItem settingsMenuItem;
     /// <summary>
     /// Set by NavigationStoppedCmd when a navigation is stopped; OnNavigateTo reads it right after
-    /// Navigate returns and clears it on the next selection change.
+    /// Navigate returns and clears it on the next selection change that has a container.
     /// </summary>
     private bool navigationCancelled;
     private readonly ISettingsService settingsService;
@@ -193,8 +193,9 @@ public class ShellViewModel : ObservableObject, IPageAware
         try
         {
             // This selection change came from restoring the old item after a stopped navigation,
-            // so it is swallowed once instead of navigating again.
-            if (navigationCancelled)
+            // so it is swallowed once instead of navigating again. The deselection before it,
+            // with no container, leaves the flag for the restore.
+            if (navigationCancelled && args.SelectedItemContainer != null)
             {
                 navigationCancelled = false;
                 return;

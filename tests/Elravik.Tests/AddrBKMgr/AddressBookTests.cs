@@ -79,8 +79,10 @@ public sealed class AddressBookTests : IDisposable
     [Fact]
     public async Task Download_ConvertsThroughTheTemplate_WithReplaceRulesAndLengthLimits_AndSorts()
     {
-        var template = new DataTemplate { CityRestrictLength = true, CityMaxLength = 5, CityIncludeEllipsis = true };
+        var template = new DataTemplate { CityRestrictLength = true, CityMaxLength = 5, CityIncludeEllipsis = true, FirstNameRestrictLength = true };
         template.CityFields.Add(new DataField { Name = "State" });
+        // A length limit on a field that takes no source column leaves it empty.
+        template.FirstNameFields.Clear();
         template.CityFieldSeperator = "|";
         template.ReplaceStrings.Add(new ReplaceValue { Field = "Country", Text = "United States", ReplaceText = "USA" });
         // A rule whose Text was cleared in the designer's grid is skipped.
@@ -115,7 +117,7 @@ public sealed class AddressBookTests : IDisposable
             Assert.Equal("3", vm.NumCountries);
             Assert.False(string.IsNullOrEmpty(vm.DataSize));
             var boston = vm.ConvertedUsers.Single(u => u.RadioId == "3106001");
-            Assert.Equal(("Bosto...", "US"), (boston.City, boston.Country));
+            Assert.Equal(("Bosto...", "US", null), (boston.City, boston.Country, boston.FirstName));
             Assert.Equal("Aache...", vm.ConvertedUsers.Single(u => u.RadioId == "2621003").City);
             Assert.Equal("Germany", vm.ConvertedUsers.Single(u => u.RadioId == "2621003").Country);
 
@@ -130,6 +132,51 @@ public sealed class AddressBookTests : IDisposable
         {
             Environment.SetEnvironmentVariable("ADDRBKMGR_USERS_URL", null);
         }
+    }
+
+    [Fact]
+    public async Task Download_FromAnAddressThatDoesNotAnswer_ReturnsThePageToItsStart()
+    {
+        Environment.SetEnvironmentVariable("ADDRBKMGR_USERS_URL", $"http://127.0.0.1:{TestNetwork.FreePort()}/user.csv");
+        try
+        {
+            var vm = await ArriveAsync();
+            vm.DownloadFileCmd.Execute(null);
+            Assert.False(vm.IsDownloadEnabled);
+            await Until(() => vm.IsDownloadEnabled && vm.IsOpenEnabled && vm.ShowUserInstructions);
+            Assert.False(vm.HasUserData || vm.IsDownloadingUserData || vm.IsConvertingUserData);
+        }
+        finally
+        {
+            Environment.SetEnvironmentVariable("ADDRBKMGR_USERS_URL", null);
+        }
+    }
+
+    [Fact]
+    public async Task Designer_WithAnUnreadableTemplate_KeepsItsOwn_AndAFailedSaveIsLogged()
+    {
+        File.WriteAllText(TemplatePath, "{ not json");
+        var designer = provider.GetRequiredService<DataDesignViewModel>();
+        var own = designer.DataTemplate;
+        // Arriving from a thread with no synchronization context, where an escaping exception ends
+        // the process as it does on the UI thread.
+        await Task.Run(() => designer.OnNavigatedTo(null));
+        await Until(() => LogText().Contains("DataDesigner:OnNavigatedTo Error"));
+        Assert.Same(own, designer.DataTemplate);
+
+        File.Delete(TemplatePath);
+        Directory.CreateDirectory(TemplatePath);
+        await Task.Run(() => designer.OnNavigatedFrom(null));
+        await Until(() => LogText().Contains("DataDesigner:OnNavigatedFrom Error"));
+    }
+
+    private string LogText()
+    {
+        var log = Directory.GetFiles(folder, "log*.txt").SingleOrDefault();
+        if (log is null)
+            return "";
+        using var reader = new StreamReader(new FileStream(log, FileMode.Open, FileAccess.Read, FileShare.ReadWrite));
+        return reader.ReadToEnd();
     }
 
     [Fact]

@@ -4,6 +4,7 @@ using Elravik.IPCameraViewer.UI.Models;
 using Elravik.IPCameraViewer.UI.ViewModels;
 using Elravik.IPCameraViewer.ViewModels;
 using Elravik.Ioc;
+using Elravik.Onvif.Media;
 using Elravik.Onvif.Services.Models;
 using Elravik.Tests.WinUI;
 using Elravik.WinUI;
@@ -135,9 +136,22 @@ public sealed class CameraViewerTests : IDisposable
         Assert.Equal($"rtsp://admin:p%40ss%20word@10.231.0.2:{camera.RtspPort}/stream1", saved.Url);
         Assert.True(saved.HasPanTilt && saved.HasZoom && saved.HasPresets);
 
+        // A device that is not connected takes nothing of the connected one with it.
+        vm.Cameras.Add(new CameraDevice { DisplayName = "Other", Address = "http://10.231.0.1:1/onvif/device_service" });
+        vm.SelectedCamera = vm.Cameras[1];
+        Assert.Null(vm.RtspUri);
+        vm.SaveCmd.Execute(null);
+        Assert.Equal("Resources/OnvifStatusSelectBeforeSaving/Text", vm.StatusMessage);
+
         var later = Container().GetRequiredService<AddOnvifCameraViewModel>();
         later.SearchCmd.Execute(null);
         await Until(() => later.Cameras.Count == 1 && later.Cameras[0].Connection is not null && later.RtspUri is not null);
         Assert.Equal("Stand-in", later.Cameras[0].Manufacturer);
+
+        // A profile that the camera no longer has: its refusal is shown.
+        later.SelectedMediaProfile = new CameraProfile(new MediaProfile { Token = "profile2" });
+        later.SelectProfileCmd.Execute(null);
+        await Until(() => later.StatusMessage == "Resources/OnvifStatusConnectError/Text");
+        Assert.Single(provider.GetRequiredService<ISettingsService>().GetAppSetting<CameraList>("CameraList").Cameras);
     }
 }

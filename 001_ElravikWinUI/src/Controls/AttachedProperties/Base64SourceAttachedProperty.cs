@@ -1,6 +1,6 @@
 /*
  * Decodes a base64 string set on an Image into a BitmapImage and makes that bitmap the image's
- * source.
+ * source. A value that cannot be decoded into a picture clears the source.
  */
 using System.IO;
 using Microsoft.UI.Xaml;
@@ -29,17 +29,28 @@ public class Base64SourceAttachedProperty
         // Only Image targets are handled; on any other element the value is stored but ignored.
         if (d is Image image && e.NewValue is string base64)
         {
-            byte[] imageBytes = System.Convert.FromBase64String(base64);
-            BitmapImage bitmapImage = new BitmapImage();
-            // The await sits inside the using block, so the stream is disposed only after the
-            // bitmap has finished reading it.
-            using (MemoryStream stream = new MemoryStream(imageBytes))
+            BitmapImage? bitmapImage = new BitmapImage();
+            try
             {
-                await bitmapImage.SetSourceAsync(stream.AsRandomAccessStream());
+                byte[] imageBytes = System.Convert.FromBase64String(base64);
+                // The await sits inside the using block, so the stream is disposed only after the
+                // bitmap has finished reading it.
+                using (MemoryStream stream = new MemoryStream(imageBytes))
+                {
+                    await bitmapImage.SetSourceAsync(stream.AsRandomAccessStream());
+                }
+            }
+            catch (Exception)
+            {
+                // An empty or malformed string, or bytes that are no picture, leave no image.
+                bitmapImage = null;
             }
             // The source is set after decoding completes, so the image keeps its previous picture
-            // until then.
-            image.Source = bitmapImage;
+            // until then; a value set while this one decoded has taken its place, and wins.
+            if (GetImageSource(image) == base64)
+            {
+                image.Source = bitmapImage;
+            }
         }
     }
 }

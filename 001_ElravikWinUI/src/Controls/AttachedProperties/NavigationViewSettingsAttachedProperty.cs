@@ -2,9 +2,9 @@
  * Selects a NavigationView's settings item whenever a NavigateToSettingsMessage is sent on the
  * default weak-reference messenger. Setting AutoWire to true on a NavigationView hooks its Loaded
  * and Unloaded events. Loaded creates a recipient for that view, stores it in a private attached
- * property and registers it for the message. Unloaded unregisters that same stored instance,
- * clears it and unhooks both handlers. The message therefore has an effect only while the view is
- * loaded, between those two events.
+ * property and registers it for the message. Unloaded unregisters that same stored instance and
+ * clears it; both handlers stay while AutoWire is true, so a view loaded again registers again.
+ * The message therefore has an effect only while the view is loaded, between those two events.
  */
 using CommunityToolkit.Mvvm.Messaging;
 
@@ -134,9 +134,13 @@ public static class NavigationViewSettingsAttachedProperty
             navigationView.ClearValue(RecipientProperty);
         }
 
-        // Removing both handlers ends the wiring for this view.
-        navigationView.Loaded -= OnLoaded;
-        navigationView.Unloaded -= OnUnloaded;
+        // Removing both handlers ends the wiring for this view once AutoWire is off; while it is on,
+        // the view may be loaded again, as when its page or window content is swapped back in.
+        if (!GetAutoWire(navigationView))
+        {
+            navigationView.Loaded -= OnLoaded;
+            navigationView.Unloaded -= OnUnloaded;
+        }
     }
 
     /// <summary>

@@ -2,9 +2,10 @@
  * Drives "Activated" and "Deactivated" visual states from the startup window's focus. Setting
  * AutoWire to true on a Page hooks its Loaded event once. On load, the handler resolves
  * IApplicationService from the IocService container and subscribes to the startup window's
- * Activated and Closed events. Closed removes both subscriptions. The state is applied to the
- * window's Content, not necessarily to the page that set AutoWire. All handlers are static, so
- * every wired page adds the same handlers to the one window.
+ * Activated and Closed events, and adds the page to the wired pages. Closed removes both
+ * subscriptions and forgets the pages. The state is applied to every wired page, whether it is the
+ * window's Content or hosted inside it, for example in a Frame. All handlers are static, so every
+ * wired page adds the same handlers to the one window.
  */
 using Elravik.Ioc.Services;
 using Elravik.WinUI.Interfaces.Services;
@@ -24,6 +25,10 @@ namespace Elravik.WinUI.Controls.AttachedProperties;
 /// </summary>
 public static class WindowStateAttachedProperty
 {
+    /// <summary>
+    /// The pages whose load has subscribed to the window; each activation change reaches them all.
+    /// </summary>
+    private static readonly List<Page> WiredPages = [];
 
     /// <summary>
     /// The auto wire property.
@@ -76,6 +81,7 @@ public static class WindowStateAttachedProperty
         Page page = (Page)sender;
         // The handler removes itself, so window subscriptions happen on the first load only.
         page.Loaded -= Page_Loaded;
+        WiredPages.Add(page);
         // The null-forgiving operator hides a missing registration, so an unregistered service
         // fails with NullReferenceException on the next line. StartupWindow must also be set
         // before any wired page loads.
@@ -98,6 +104,7 @@ public static class WindowStateAttachedProperty
         IApplicationService service = IocService.Services.GetService<IApplicationService>()!;
         service.StartupWindow.Activated -= StartupWindow_Activated;
         service.StartupWindow.Closed -= StartupWindow_Closed;
+        WiredPages.Clear();
     }
 
     /// <summary>
@@ -108,21 +115,20 @@ public static class WindowStateAttachedProperty
     private static void StartupWindow_Activated(object sender,
                                                                 WindowActivatedEventArgs args)
     {
-        // The window Content must be a Page. Any other element, such as a Grid, makes this cast
-        // throw.
-        Page? page = (Microsoft.UI.Xaml.Controls.Page)((Window)sender).Content;
-
-        // Only Deactivated selects "Deactivated"; CodeActivated and PointerActivated both fall
-        // through to "Activated".
-        if (args.WindowActivationState.Equals(WindowActivationState.Deactivated))
+        foreach (Page page in WiredPages)
         {
-            // GoToState returns false when the page defines no state with this name, so pages
-            // without these states are simply unaffected.
-            _ = VisualStateManager.GoToState(page, "Deactivated", true);
-        }
-        else
-        {
-            _ = VisualStateManager.GoToState(page, "Activated", true);
+            // Only Deactivated selects "Deactivated"; CodeActivated and PointerActivated both fall
+            // through to "Activated".
+            if (args.WindowActivationState.Equals(WindowActivationState.Deactivated))
+            {
+                // GoToState returns false when the page defines no state with this name, so pages
+                // without these states are simply unaffected.
+                _ = VisualStateManager.GoToState(page, "Deactivated", true);
+            }
+            else
+            {
+                _ = VisualStateManager.GoToState(page, "Activated", true);
+            }
         }
     }
 }

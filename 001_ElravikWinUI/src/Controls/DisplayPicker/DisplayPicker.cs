@@ -48,11 +48,11 @@ public sealed class DisplayPicker : Control
     }
 
     /// <summary>
-    /// Has no change callback; the selected border color is updated by the click handler, not by a
-    /// redraw.
+    /// Any change, by a click, from code or through a binding, recolors the existing borders rather
+    /// than redrawing them.
     /// </summary>
     public static readonly DependencyProperty SelectedDisplayProperty =
-        DependencyProperty.Register(nameof(SelectedDisplay), typeof(DisplayDetails), typeof(DisplayPicker), new PropertyMetadata(null));
+        DependencyProperty.Register(nameof(SelectedDisplay), typeof(DisplayDetails), typeof(DisplayPicker), new PropertyMetadata(null, (d, _) => ((DisplayPicker)d).InvalidateVisuals()));
 
     public Brush DisplayBackground
     {
@@ -139,12 +139,17 @@ public sealed class DisplayPicker : Control
 
     void Render()
     {
-        if (canvasContainer is null || ItemsSource is null)
+        if (canvasContainer is null)
         {
             return;
         }
-        // Old boxes are removed before the empty check, so an empty source leaves a blank canvas.
+        // Old boxes are removed before the null and empty checks, so a null or empty source leaves
+        // a blank canvas.
         canvasContainer.Children.Clear();
+        if (ItemsSource is null)
+        {
+            return;
+        }
         // The source is read once into a list, so the min, max and drawing passes all see the same
         // items.
         var displays = ItemsSource.ToList();

@@ -1,8 +1,8 @@
 /*
  * Draws a vertical bar whose height is Value divided by MaxValue, clamped to between 0 and 1,
- * times the control's Height. Changes to Value and MaxValue redraw through DrawFill. A brush
- * change is written straight onto the fill part. All three do nothing until OnApplyTemplate has
- * found the template's Rectangle.
+ * times the control's laid-out height. Changes to Value, MaxValue and the size redraw through
+ * DrawFill. A brush change is written straight onto the fill part. All of them do nothing until
+ * OnApplyTemplate has found the template's Rectangle.
  */
 using System;
 using Microsoft.UI;
@@ -25,6 +25,8 @@ public sealed class LevelMeter : Control
     public LevelMeter()
     {
         DefaultStyleKey = typeof(LevelMeter);
+        // The fill follows the laid-out height, so every resize redraws it.
+        SizeChanged += (_, _) => DrawFill();
     }
 
     public double MaxValue
@@ -88,10 +90,10 @@ public sealed class LevelMeter : Control
     {
         if (fillIndicator is not null)
         {
-            // For example, Value 0.3 with MaxValue 1.0 and Height 200 gives a 60 pixel fill; Value
-            // 1.5 clamps to 1 and fills all 200.
+            // For example, Value 0.3 with MaxValue 1.0 and a height of 200 gives a 60 pixel fill;
+            // Value 1.5 clamps to 1 and fills all 200.
             var percentage = Math.Clamp(Value / MaxValue, 0, 1);
-            fillIndicator.Height = Height * percentage;
+            fillIndicator.Height = ActualHeight * percentage;
             fillIndicator.Fill = IndicatorColor;
         }
     }

@@ -111,6 +111,14 @@ public sealed class RadialGauge : Control
     private StackPanel? unitValueContainer;
 
     /// <summary>
+    /// The min, max and mid label TextBlocks now in the labels grid, so that a redraw of one
+    /// replaces it and DrawTickLabels can put them back after clearing the grid.
+    /// </summary>
+    private TextBlock? minLabelBlock;
+    private TextBlock? maxLabelBlock;
+    private TextBlock? midLabelBlock;
+
+    /// <summary>
     /// Gauge angles count from twelve o'clock. Screen trigonometry counts from the +x axis and,
     /// because y points down, grows clockwise. Adding 270 converts one to the other: the default
     /// StartAngle -130 becomes 140 degrees, which is lower left, and EndAngle 130 becomes 400,
@@ -594,13 +602,27 @@ public sealed class RadialGauge : Control
 
     /// <summary>
     /// Removes its own subscription along with the other two, so nothing fires after the control
-    /// leaves the tree.
+    /// leaves the tree, until RadialGauge_Loaded attaches them again.
     /// </summary>
     private void RadialGauge_Unloaded(object sender, RoutedEventArgs e)
     {
         this.Unloaded -= RadialGauge_Unloaded;
         UISettings.ColorValuesChanged -= UISettings_ColorValuesChanged;
         SizeChanged -= RadialGauge_SizeChanged;
+        this.Loaded += RadialGauge_Loaded;
+    }
+
+    /// <summary>
+    /// Runs only when the control is loaded again after an unload, as in tab or page caching: it
+    /// attaches the three handlers again and redraws for any size or theme change missed meanwhile.
+    /// </summary>
+    private void RadialGauge_Loaded(object sender, RoutedEventArgs e)
+    {
+        this.Loaded -= RadialGauge_Loaded;
+        this.Unloaded += RadialGauge_Unloaded;
+        UISettings.ColorValuesChanged += UISettings_ColorValuesChanged;
+        SizeChanged += RadialGauge_SizeChanged;
+        ReDraw();
     }
 
     /// <summary>
@@ -628,8 +650,8 @@ public sealed class RadialGauge : Control
 
     private void DrawValue()
     {
-        // Returns before touching the TextBlock, so turning ValueLabels off freezes the last text
-        // rather than clearing it.
+        // Turning ValueLabels off hides the readout; turning it on shows it with the current value.
+        value!.Visibility = ValueLabels ? Visibility.Visible : Visibility.Collapsed;
         if (!ValueLabels)
         {
             return;
@@ -879,9 +901,10 @@ public sealed class RadialGauge : Control
     /// </summary>
     private void DrawTicks()
     {
-        // Each of these values is a divisor below, so the method returns before drawing and the
-        // previous tick geometry stays in place.
-        if (MajorTicksSpacing == 0 || MaxValue == 0 || MinorTicksSpacing == 0)
+        // Each of these values is a divisor below, and a major spacing above MaxValue leaves no
+        // major tick to divide by, so the method returns before drawing and the previous tick
+        // geometry stays in place.
+        if (MajorTicksSpacing == 0 || MaxValue == 0 || MinorTicksSpacing == 0 || MajorTicksSpacing > MaxValue)
         {
             return;
         }
@@ -915,15 +938,16 @@ public sealed class RadialGauge : Control
         {
             MinorTicks = false;
         }
-        if (MajorTicks && MinorTicks)
+        // A minor spacing above the major spacing gives no minor steps, so only majors are drawn.
+        if (MajorTicks && MinorTicks && amountOfMinorTicks > 0)
         {
             totalTicks = amountOfMajorTicks * amountOfMinorTicks;
         }
 
         var radiusStart = radius;
-        // angleSpan and totalTicks are both int, so this is integer division: 260 / 20 gives 13
-        // degrees per step in the example.
-        var tickAngleStep = angleSpan / totalTicks;
+        // 260 / 20 gives 13 degrees per step in the example; the step keeps its fraction, so 8
+        // majors over 260 degrees step 32.5 and the last tick lands on the sweep end.
+        var tickAngleStep = (double)angleSpan / totalTicks;
 
         var group = new GeometryGroup();
 
@@ -972,9 +996,10 @@ public sealed class RadialGauge : Control
             }
         }
 
-        // Only the stroke brush is set here. The stroke thickness comes from the template.
+        // The stroke brush and thickness come from TickBrush and TickWidth.
         ticks!.Data = group;
         ticks.Stroke = TickBrush;
+        ticks.StrokeThickness = TickWidth;
     }
 
     /// <summary>
@@ -983,10 +1008,12 @@ public sealed class RadialGauge : Control
     /// </summary>
     private void DrawTickLabels()
     {
-        if (ScaleLabels)
+        // Without at least one major step (a zero spacing or MaxValue, or a spacing above MaxValue)
+        // there is no label to place, so the grid is only cleared.
+        if (ScaleLabels && MajorTicksSpacing > 0 && MajorTicksSpacing <= MaxValue)
         {
-            // The grid is cleared first, which also removes the min, max and mid labels. ReDraw
-            // adds those back after this method.
+            // The grid is cleared first, which also removes the min, max and mid labels. They are
+            // put back at the end of this method.
             labels!.Children.Clear();
 
             var center = new Point(Width / 2, Width / 2);
@@ -1000,9 +1027,9 @@ public sealed class RadialGauge : Control
             var majorTickAngle = angleSpan * MajorTicksSpacing / MaxValue;
             var amountOfMajorTicks = (int)(MaxValue / MajorTicksSpacing);
 
-            // Integer division again: with MaxValue 100 and a spacing of 10 there are 10 majors,
-            // so each step is 260 / 10 = 26 degrees.
-            var tickAngleStep = angleSpan / amountOfMajorTicks;
+            // With MaxValue 100 and a spacing of 10 there are 10 majors, so each step is 260 / 10 =
+            // 26 degrees.
+            var tickAngleStep = (double)angleSpan / amountOfMajorTicks;
 
             // Value per label step. This is 100 / 10 = 10 in the example, so the labels read 0,
             // 10, ... 100 before the divisor is applied.
@@ -1034,11 +1061,11 @@ public sealed class RadialGauge : Control
                 // layout, which the margin below needs.
                 tb.Measure(new Windows.Foundation.Size(double.PositiveInfinity, double.PositiveInfinity));
 
-                // Subtracting half the measured width on both axes puts the label roughly around
-                // the computed point instead of having its corner there.
+                // Subtracting half the measured width and height centres the label on the
+                // computed point instead of having its corner there.
                 tb.Margin = new Thickness(
                     x - tb.DesiredSize.Width / 2,
-                    y - tb.DesiredSize.Width / 2,
+                    y - tb.DesiredSize.Height / 2,
                     0,
                     0);
 
@@ -1048,6 +1075,15 @@ public sealed class RadialGauge : Control
         else
         {
             labels!.Children.Clear();
+        }
+
+        // The min, max and mid labels go back as they were; ReDraw replaces them afterwards.
+        foreach (TextBlock? label in new[] { minLabelBlock, maxLabelBlock, midLabelBlock })
+        {
+            if (label is not null)
+            {
+                labels.Children.Add(label);
+            }
         }
     }
 
@@ -1060,10 +1096,9 @@ public sealed class RadialGauge : Control
         var center = new Point(Width / 2, Width / 2);
         var radius = Width / 2 - BorderWidth - ScalePadding;
 
-        // This reads the thickness already on the part, which comes from the template on the first
-        // draw and from RedLineWidth after that. RedLineWidth is assigned only at the end of this
-        // method.
-        var thickness = scaleRedLine!.StrokeThickness;
+        // The band's own thickness is RedLineWidth, which is assigned to the part at the end of
+        // this method.
+        var thickness = RedLineWidth;
 
         var startAngle = StartAngle + angleOffset;
         var endAngle = EndAngle + angleOffset;
@@ -1124,7 +1159,7 @@ public sealed class RadialGauge : Control
         var pathGeometry = new PathGeometry();
         pathGeometry.Figures.Add(figure);
 
-        scaleRedLine.Data = pathGeometry;
+        scaleRedLine!.Data = pathGeometry;
         scaleRedLine.Stroke = RedLineBrush;
         scaleRedLine.StrokeThickness = RedLineWidth;
     }
@@ -1146,7 +1181,8 @@ public sealed class RadialGauge : Control
         var endValue = MaxValue;
 
         var startValue2 = 0.0;
-        var endValue2 = Value;
+        // Clamped like the needle, so the arc stops at the ends of the sweep.
+        var endValue2 = Math.Clamp(Value, 0, MaxValue);
 
         var arcRadius = radius;
         // startValue is 0, so this is the same degrees-per-unit ratio as in DrawRedline, with
@@ -1264,6 +1300,11 @@ public sealed class RadialGauge : Control
     {
         // Places the MinValueLabel text at the first major tick's angle, on a circle 10 units
         // inside the inner scale, and appends it to the labels grid.
+        // The label is placed by the major step, so without at least one step it is not drawn.
+        if (MajorTicksSpacing <= 0 || MajorTicksSpacing > MaxValue)
+        {
+            return;
+        }
         var center = new Point(Width / 2, Width / 2);
         var radius = Width / 2 - BorderWidth - ScalePadding - ScaleInnerPadding;
 
@@ -1275,9 +1316,9 @@ public sealed class RadialGauge : Control
         var majorTickAngle = angleSpan * MajorTicksSpacing / MaxValue;
         var amountOfMajorTicks = (int)(MaxValue / MajorTicksSpacing);
 
-        // Integer division of the sweep by the major count, the same step as in DrawTickLabels, so
-        // i = 0 lands on the start of the sweep.
-        var tickAngleStep = angleSpan / amountOfMajorTicks;
+        // The sweep divided by the major count, the same step as in DrawTickLabels, so i = 0 lands
+        // on the start of the sweep.
+        var tickAngleStep = (double)angleSpan / amountOfMajorTicks;
 
         var labelStep = MaxValue / amountOfMajorTicks;
 
@@ -1304,10 +1345,16 @@ public sealed class RadialGauge : Control
 
         tb.Margin = new Thickness(
             x - tb.DesiredSize.Width / 2,
-            y - tb.DesiredSize.Width / 2,
+            y - tb.DesiredSize.Height / 2,
             0,
             0);
 
+        // The previous text of this label is replaced, not left under the new one.
+        if (minLabelBlock is not null)
+        {
+            labels!.Children.Remove(minLabelBlock);
+        }
+        minLabelBlock = tb;
         labels!.Children.Add(tb);
     }
 
@@ -1317,6 +1364,11 @@ public sealed class RadialGauge : Control
     /// </summary>
     private void DrawMaxValueLabel()
     {
+        // The label is placed by the major step, so without at least one step it is not drawn.
+        if (MajorTicksSpacing <= 0 || MajorTicksSpacing > MaxValue)
+        {
+            return;
+        }
         var center = new Point(Width / 2, Width / 2);
         var radius = Width / 2 - BorderWidth - ScalePadding - ScaleInnerPadding;
 
@@ -1328,7 +1380,7 @@ public sealed class RadialGauge : Control
         var majorTickAngle = angleSpan * MajorTicksSpacing / MaxValue;
         var amountOfMajorTicks = (int)(MaxValue / MajorTicksSpacing);
 
-        var tickAngleStep = angleSpan / amountOfMajorTicks;
+        var tickAngleStep = (double)angleSpan / amountOfMajorTicks;
 
         var labelStep = MaxValue / amountOfMajorTicks;
 
@@ -1356,10 +1408,16 @@ public sealed class RadialGauge : Control
 
         tb.Margin = new Thickness(
             x - tb.DesiredSize.Width / 2,
-            y - tb.DesiredSize.Width / 2,
+            y - tb.DesiredSize.Height / 2,
             0,
             0);
 
+        // The previous text of this label is replaced, not left under the new one.
+        if (maxLabelBlock is not null)
+        {
+            labels!.Children.Remove(maxLabelBlock);
+        }
+        maxLabelBlock = tb;
         labels!.Children.Add(tb);
     }
 
@@ -1369,6 +1427,11 @@ public sealed class RadialGauge : Control
     /// </summary>
     private void DrawMidValueLabel()
     {
+        // The label is placed by the major step, so without at least one step it is not drawn.
+        if (MajorTicksSpacing <= 0 || MajorTicksSpacing > MaxValue)
+        {
+            return;
+        }
         var center = new Point(Width / 2, Width / 2);
         var radius = Width / 2 - BorderWidth - ScalePadding - ScaleInnerPadding;
 
@@ -1380,7 +1443,7 @@ public sealed class RadialGauge : Control
         var majorTickAngle = angleSpan * MajorTicksSpacing / MaxValue;
         var amountOfMajorTicks = (int)(MaxValue / MajorTicksSpacing);
 
-        var tickAngleStep = angleSpan / amountOfMajorTicks;
+        var tickAngleStep = (double)angleSpan / amountOfMajorTicks;
 
         var labelStep = MaxValue / amountOfMajorTicks;
 
@@ -1409,10 +1472,16 @@ public sealed class RadialGauge : Control
 
         tb.Margin = new Thickness(
             x - tb.DesiredSize.Width / 2,
-            y - tb.DesiredSize.Width / 2,
+            y - tb.DesiredSize.Height / 2,
             0,
             0);
 
+        // The previous text of this label is replaced, not left under the new one.
+        if (midLabelBlock is not null)
+        {
+            labels!.Children.Remove(midLabelBlock);
+        }
+        midLabelBlock = tb;
         labels!.Children.Add(tb);
     }
 
@@ -1450,9 +1519,9 @@ public sealed class RadialGauge : Control
 
         if (radialGauge.scale is not null)
         {
-            // Only the outer scale arc is rebuilt here. The other parts use the new padding at the
-            // next ReDraw.
-            radialGauge.DrawScale();
+            // The ticks, inner scale, red zone and labels sit inside the outer scale arc, so the
+            // whole gauge is rebuilt.
+            radialGauge.ReDraw();
         }
     }
 
@@ -1507,7 +1576,10 @@ public sealed class RadialGauge : Control
     {
         var radialGauge = (RadialGauge)d;
 
-        radialGauge.DrawTicks();
+        if (radialGauge.ticks is not null)
+        {
+            radialGauge.DrawTicks();
+        }
     }
 
     private static void OnMinorTicksSpacingChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
@@ -1524,9 +1596,9 @@ public sealed class RadialGauge : Control
     {
         var radialGauge = (RadialGauge)d;
 
-        if (radialGauge.labels is not null)
+        if (radialGauge.value is not null)
         {
-            radialGauge.DrawTickLabels();
+            radialGauge.DrawValue();
         }
     }
 
@@ -1536,9 +1608,10 @@ public sealed class RadialGauge : Control
 
         if (radialGauge.needle is not null)
         {
-            // Only the rotation angle and the readout change here. The needle rectangle and its
-            // transform are reused.
+            // Only the rotation angle, the value arc and the readout change here. The needle
+            // rectangle and its transform are reused.
             radialGauge.SetNeedleValue(radialGauge.Value);
+            radialGauge.DrawValueScale();
             radialGauge.DrawValue();
         }
     }
@@ -1590,7 +1663,10 @@ public sealed class RadialGauge : Control
     {
         var radialGauge = (RadialGauge)d;
 
-        radialGauge.DrawTicks();
+        if (radialGauge.ticks is not null)
+        {
+            radialGauge.DrawTicks();
+        }
     }
 
     private static void OnMinorTickLengthChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
@@ -1877,8 +1953,7 @@ public sealed class RadialGauge : Control
 
         if (radialGauge.scaleRedLine is not null)
         {
-            // DrawRedline recomputes the radius from the part's current thickness, then assigns
-            // the new RedLineWidth.
+            // DrawRedline recomputes the radius from the new RedLineWidth and assigns it.
             radialGauge.DrawRedline();
         }
     }
@@ -1899,7 +1974,7 @@ public sealed class RadialGauge : Control
 
         if (radialGauge.labels is not null)
         {
-            // Only this label is appended. The grid is not cleared first.
+            // Only this label is replaced; the other labels stay.
             radialGauge.DrawMinValueLabel();
         }
     }

@@ -16,8 +16,8 @@ namespace Elravik.WinUI.Controls.Validation;
 public class ValidationIcon : ContentControl
 {
     /// <summary>
-    /// Null until OnApplyTemplate runs; a refresh before then changes nothing, and applying the
-    /// template does not itself refresh.
+    /// Null until OnApplyTemplate runs; a refresh before then changes nothing, so applying the
+    /// template refreshes again.
     /// </summary>
     private FontIcon warningIcon;
     /// <summary>
@@ -36,6 +36,8 @@ public class ValidationIcon : ContentControl
     {
         base.OnApplyTemplate();
         warningIcon = (FontIcon)GetTemplateChild("PART_WarningIcon");
+        // Errors the DataContext already holds are shown now that the icon exists.
+        RefreshErrors();
     }
 
     public static readonly DependencyProperty PropertyNameProperty =

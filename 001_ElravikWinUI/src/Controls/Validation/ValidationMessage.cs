@@ -16,8 +16,8 @@ namespace Elravik.WinUI.Controls.Validation;
 public class ValidationMessage : ContentControl
 {
     /// <summary>
-    /// Null until OnApplyTemplate runs; a refresh before then changes nothing, and applying the
-    /// template does not itself refresh.
+    /// Null until OnApplyTemplate runs; a refresh before then changes nothing, so applying the
+    /// template refreshes again.
     /// </summary>
     private TextBlock textblock;
     /// <summary>
@@ -36,6 +36,8 @@ public class ValidationMessage : ContentControl
     {
         base.OnApplyTemplate();
         textblock = (TextBlock)GetTemplateChild("PART_TextBlock");
+        // Errors the DataContext already holds are shown now that the TextBlock exists.
+        RefreshErrors();
     }
 
     /// <summary>
