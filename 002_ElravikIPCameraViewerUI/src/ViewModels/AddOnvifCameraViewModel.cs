@@ -374,9 +374,7 @@ namespace Elravik.IPCameraViewer.UI.ViewModels
                 }
                 catch (Exception e)
                 {
-                    StatusMessage = string.Format(
-                        localisationService.GetResourceString("Resources/OnvifStatusConnectError/Text"),
-                        e.Message);
+                    ShowConnectError(e);
                 }
             }
         }
@@ -443,11 +441,7 @@ namespace Elravik.IPCameraViewer.UI.ViewModels
                 {
                     IsConnected = false;
                 }
-                // The exception message fills the resource string's format argument and replaces
-                // any earlier status, such as the found count.
-                StatusMessage = string.Format(
-                    localisationService.GetResourceString("Resources/OnvifStatusConnectError/Text"),
-                    e.Message);
+                ShowConnectError(e);
             }
             finally
             {
@@ -457,6 +451,17 @@ namespace Elravik.IPCameraViewer.UI.ViewModels
                     IsConnecting = false;
                 }
             }
+        }
+
+        /// <summary>
+        /// The exception message fills the resource string's format argument and replaces any
+        /// earlier status, such as the found count.
+        /// </summary>
+        private void ShowConnectError(Exception e)
+        {
+            StatusMessage = string.Format(
+                localisationService.GetResourceString("Resources/OnvifStatusConnectError/Text"),
+                e.Message);
         }
 
         /// <summary>
@@ -475,9 +480,7 @@ namespace Elravik.IPCameraViewer.UI.ViewModels
             }
             catch (Exception e)
             {
-                StatusMessage = string.Format(
-                    localisationService.GetResourceString("Resources/OnvifStatusConnectError/Text"),
-                    e.Message);
+                ShowConnectError(e);
                 return;
             }
             foreach (var profile in connection.Profiles)

@@ -410,12 +410,7 @@ public partial class AddressBookViewModel : ObservableObject, INavigationAware
         catch (Exception ex)
         {
             loggingService.LogError(ex, "AddressBook:OnNavigatedTo Error");
-            // The page returns to its starting state, so the user can try again.
-            IsDownloadingUserData = false;
-            IsConvertingUserData = false;
-            ShowUserInstructions = true;
-            IsDownloadEnabled = true;
-            IsOpenEnabled = true;
+            ReturnToStart();
         }
     }
 
@@ -460,6 +455,19 @@ public partial class AddressBookViewModel : ObservableObject, INavigationAware
         {
             loggingService.LogError(ex, "AddressBook:OnSaveFile Error");
         }
+    }
+
+    /// <summary>
+    /// After a failed download or open the page returns to its starting state, so the user can try
+    /// again.
+    /// </summary>
+    private void ReturnToStart()
+    {
+        IsDownloadingUserData = false;
+        IsConvertingUserData = false;
+        ShowUserInstructions = true;
+        IsDownloadEnabled = true;
+        IsOpenEnabled = true;
     }
 
     private async void OnOpenFile()
@@ -507,12 +515,7 @@ public partial class AddressBookViewModel : ObservableObject, INavigationAware
         catch (Exception ex)
         {
             loggingService.LogError(ex, "AddressBook:OnOpenFile Error");
-            // The page returns to its starting state, so the user can try again.
-            IsDownloadingUserData = false;
-            IsConvertingUserData = false;
-            ShowUserInstructions = true;
-            IsDownloadEnabled = true;
-            IsOpenEnabled = true;
+            ReturnToStart();
         }
     }
 
