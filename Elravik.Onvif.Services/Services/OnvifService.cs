@@ -42,7 +42,7 @@ namespace Elravik.Onvif.Services.Services
 
                 // When discovery reported no name, the address text is used as the display name.
                 string displayName = device.Name ?? device.PrimaryAddress.ToString();
-                string address = device.PrimaryAddress?.ToString() ?? string.Empty;
+                string address = device.PrimaryAddress.ToString();
                 items.Add(new CameraDevice
                 {
                     DisplayName = displayName,
