@@ -11,7 +11,7 @@ public interface IRtspDiscoveryService
 
     Task<RtspCamera?> Probe(
         string host,
-        int port = 554,
+        int port = RtspScanner.DefaultPort,
         CancellationToken cancellationToken = default
     );
 }

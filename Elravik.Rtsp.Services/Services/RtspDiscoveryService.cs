@@ -34,7 +34,7 @@ public class RtspDiscoveryService : IRtspDiscoveryService
 
     public async Task<RtspCamera?> Probe(
         string host,
-        int port = 554,
+        int port = RtspScanner.DefaultPort,
         CancellationToken cancellationToken = default
     )
     {
