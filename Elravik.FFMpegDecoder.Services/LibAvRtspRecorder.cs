@@ -234,7 +234,7 @@ public sealed partial class LibAvRtspRecorder : IRtspRecorder, IAsyncDisposable
         ffmpeg.av_dict_set(&opts, "max_delay", "500000", 0);
         ffmpeg.av_dict_set(&opts, "reorder_queue_size", "0", 0);
 
-        var ret = ffmpeg.avformat_open_input(&ctx, source!.ToString(), null, &opts);
+        var ret = ffmpeg.avformat_open_input(&ctx, source.ToString(), null, &opts);
         // Frees the dictionary along with any options the demuxer did not consume.
         ffmpeg.av_dict_free(&opts);
 

@@ -39,7 +39,7 @@ public sealed class RTSPPlayer : Control
     /// control template.
     /// </summary>
     private const string ContainerPartName = "PART_Container";
-    private const string BoderPartName = "PART_Border";
+    private const string BorderPartName = "PART_Border";
     private const string MediaPlayerElementPartName = "PART_MediaPlayerElement";
     private const string ProgressRingPartName = "PART_ProgressRing";
     private const string RecordButtonPartName = "PART_RecordButton";
@@ -287,7 +287,7 @@ public sealed class RTSPPlayer : Control
         base.OnApplyTemplate();
 
         container = GetTemplateChild(ContainerPartName) as Grid;
-        border = GetTemplateChild(BoderPartName) as Border;
+        border = GetTemplateChild(BorderPartName) as Border;
         mediaPlayerElement = GetTemplateChild(MediaPlayerElementPartName) as MediaPlayerElement;
         progressRing = GetTemplateChild(ProgressRingPartName) as ProgressRing;
 
