@@ -23,7 +23,7 @@ namespace Elravik.WinUI.Controls.RadialGauge;
 /// element in the control template must carry the matching x:Name.
 /// </summary>
 [TemplatePart(Name = ContainerPartName, Type = typeof(Grid))]
-[TemplatePart(Name = BoderPartName, Type = typeof(Microsoft.UI.Xaml.Shapes.Ellipse))]
+[TemplatePart(Name = BorderPartName, Type = typeof(Microsoft.UI.Xaml.Shapes.Ellipse))]
 [TemplatePart(Name = ScalePartName, Type = typeof(Microsoft.UI.Xaml.Shapes.Path))]
 [TemplatePart(Name = ScaleInnerPartName, Type = typeof(Microsoft.UI.Xaml.Shapes.Path))]
 [TemplatePart(Name = ValueScalePartName, Type = typeof(Microsoft.UI.Xaml.Shapes.Path))]
@@ -45,7 +45,7 @@ public sealed class RadialGauge : Control
     private const string ContainerPartName = "PART_Container";
     private Grid? container;
 
-    private const string BoderPartName = "PART_Border";
+    private const string BorderPartName = "PART_Border";
     private Microsoft.UI.Xaml.Shapes.Path? border;
 
     /// <summary>
@@ -329,7 +329,7 @@ public sealed class RadialGauge : Control
     /// Diameter of the hub drawn at the gauge centre. DrawNeedleCentre halves it to get the
     /// EllipseGeometry radii.
     /// </summary>
-    public static DependencyProperty NeedleCentreDiameterProperty = DependencyProperty.Register(nameof(NeedleCentreDiameter), typeof(double), typeof(RadialGauge), new PropertyMetadata(10.0, OnNeedLeCentreDiameterChanged));
+    public static DependencyProperty NeedleCentreDiameterProperty = DependencyProperty.Register(nameof(NeedleCentreDiameter), typeof(double), typeof(RadialGauge), new PropertyMetadata(10.0, OnNeedleCentreDiameterChanged));
     public double NeedleCentreDiameter {
         get { return (double)GetValue(NeedleCentreDiameterProperty); }
         set { SetValue(NeedleCentreDiameterProperty, value); }
@@ -540,7 +540,7 @@ public sealed class RadialGauge : Control
     /// Kept as a field so that the ColorValuesChanged subscription made in OnApplyTemplate stays
     /// attached to a live object.
     /// </summary>
-    Windows.UI.ViewManagement.UISettings UISettings = new Windows.UI.ViewManagement.UISettings();
+    Windows.UI.ViewManagement.UISettings uiSettings = new Windows.UI.ViewManagement.UISettings();
 
     public RadialGauge()
     {
@@ -556,13 +556,13 @@ public sealed class RadialGauge : Control
         dispatcherQueue = DispatcherQueue.GetForCurrentThread();
         // These three handlers are detached together in RadialGauge_Unloaded.
         this.Unloaded += RadialGauge_Unloaded;
-        UISettings.ColorValuesChanged += UISettings_ColorValuesChanged;
+        uiSettings.ColorValuesChanged += UISettings_ColorValuesChanged;
         SizeChanged += RadialGauge_SizeChanged;
 
         // A direct cast throws InvalidCastException when an element has a different type. A
         // missing element leaves the field null, and the next Draw call then fails on it.
         container = (Grid)GetTemplateChild(ContainerPartName);
-        border = (Microsoft.UI.Xaml.Shapes.Path)GetTemplateChild(BoderPartName);
+        border = (Microsoft.UI.Xaml.Shapes.Path)GetTemplateChild(BorderPartName);
         scale = (Microsoft.UI.Xaml.Shapes.Path)GetTemplateChild(ScalePartName);
         scaleInner = (Microsoft.UI.Xaml.Shapes.Path)GetTemplateChild(ScaleInnerPartName);
         valueScale = (Microsoft.UI.Xaml.Shapes.Path)GetTemplateChild(ValueScalePartName);
@@ -607,7 +607,7 @@ public sealed class RadialGauge : Control
     private void RadialGauge_Unloaded(object sender, RoutedEventArgs e)
     {
         this.Unloaded -= RadialGauge_Unloaded;
-        UISettings.ColorValuesChanged -= UISettings_ColorValuesChanged;
+        uiSettings.ColorValuesChanged -= UISettings_ColorValuesChanged;
         SizeChanged -= RadialGauge_SizeChanged;
         this.Loaded += RadialGauge_Loaded;
     }
@@ -620,7 +620,7 @@ public sealed class RadialGauge : Control
     {
         this.Loaded -= RadialGauge_Loaded;
         this.Unloaded += RadialGauge_Unloaded;
-        UISettings.ColorValuesChanged += UISettings_ColorValuesChanged;
+        uiSettings.ColorValuesChanged += UISettings_ColorValuesChanged;
         SizeChanged += RadialGauge_SizeChanged;
         ReDraw();
     }
@@ -917,9 +917,6 @@ public sealed class RadialGauge : Control
 
         var angleSpan = endAngle - startAngle;
 
-        var majorTickAngle = angleSpan * MajorTicksSpacing / MaxValue;
-        var minorTickAngle = angleSpan * MinorTicksSpacing / MaxValue;
-
         // Counts are truncated to whole numbers. With MaxValue 100, MajorTicksSpacing 20 and
         // MinorTicksSpacing 5, there are 5 majors and (100/5)/5 = 4 minor steps per major.
         var amountOfMajorTicks = (int)(MaxValue / MajorTicksSpacing);
@@ -1024,7 +1021,6 @@ public sealed class RadialGauge : Control
 
             var angleSpan = endAngle - startAngle;
 
-            var majorTickAngle = angleSpan * MajorTicksSpacing / MaxValue;
             var amountOfMajorTicks = (int)(MaxValue / MajorTicksSpacing);
 
             // With MaxValue 100 and a spacing of 10 there are 10 majors, so each step is 260 / 10 =
@@ -1180,19 +1176,19 @@ public sealed class RadialGauge : Control
         var startValue = 0.0;
         var endValue = MaxValue;
 
-        var startValue2 = 0.0;
+        var arcStartValue = 0.0;
         // Clamped like the needle, so the arc stops at the ends of the sweep.
-        var endValue2 = Math.Clamp(Value, 0, MaxValue);
+        var arcEndValue = Math.Clamp(Value, 0, MaxValue);
 
         var arcRadius = radius;
         // startValue is 0, so this is the same degrees-per-unit ratio as in DrawRedline, with
         // MaxValue as the divisor.
         var valueAngle = angleSpan / (endValue - startValue);
 
-        var startAngleValue = startAngle + (startValue2 - startValue) * valueAngle;
+        var startAngleValue = startAngle + (arcStartValue - startValue) * valueAngle;
         // With MaxValue 100 and Value 50, this gives 140 + 50 * 2.6 = 270 degrees, straight up.
         // Value 0 gives a zero-length arc at the start.
-        var endAngleValue = startAngle + (endValue2 - startValue) * valueAngle;
+        var endAngleValue = startAngle + (arcEndValue - startValue) * valueAngle;
         var startAngleValueRad = startAngleValue * Math.PI / 180.0;
         var endAngleValueRad = endAngleValue * Math.PI / 180.0;
 
@@ -1270,13 +1266,6 @@ public sealed class RadialGauge : Control
     /// </summary>
     private void SetNeedleValue(double value)
     {
-        var startAngle = StartAngle + angleOffset;
-        var endAngle = EndAngle + angleOffset;
-        var angleSpan = endAngle - startAngle;
-
-        var majorTickAngle = angleSpan / MajorTicksSpacing;
-
-
         // Values outside 0 to MaxValue pin the needle to the ends. Math.Clamp throws
         // ArgumentException if MaxValue is negative, since the minimum would then exceed the
         // maximum.
@@ -1313,14 +1302,11 @@ public sealed class RadialGauge : Control
 
         var angleSpan = endAngle - startAngle;
 
-        var majorTickAngle = angleSpan * MajorTicksSpacing / MaxValue;
         var amountOfMajorTicks = (int)(MaxValue / MajorTicksSpacing);
 
         // The sweep divided by the major count, the same step as in DrawTickLabels, so i = 0 lands
         // on the start of the sweep.
         var tickAngleStep = (double)angleSpan / amountOfMajorTicks;
-
-        var labelStep = MaxValue / amountOfMajorTicks;
 
 
         var i = 0;
@@ -1329,7 +1315,7 @@ public sealed class RadialGauge : Control
 
         var tickRadius = radius - 10;
 
-        var x = center.X + tickRadius * Math.Cos(angleRad); ;
+        var x = center.X + tickRadius * Math.Cos(angleRad);
         // The fixed upward shift of 10 moves this label above the start point.
         var y = center.Y + tickRadius * Math.Sin(angleRad) - 10;
 
@@ -1377,12 +1363,9 @@ public sealed class RadialGauge : Control
 
         var angleSpan = endAngle - startAngle;
 
-        var majorTickAngle = angleSpan * MajorTicksSpacing / MaxValue;
         var amountOfMajorTicks = (int)(MaxValue / MajorTicksSpacing);
 
         var tickAngleStep = (double)angleSpan / amountOfMajorTicks;
-
-        var labelStep = MaxValue / amountOfMajorTicks;
 
         // i equals the major tick count, so the angle is startAngle plus the whole stepped sweep:
         // 140 + 10 * 26 = 400 degrees for MaxValue 100 and a spacing of 10.
@@ -1392,7 +1375,7 @@ public sealed class RadialGauge : Control
 
         var tickRadius = radius - 10;
 
-        var x = center.X + tickRadius * Math.Cos(angleRad); ;
+        var x = center.X + tickRadius * Math.Cos(angleRad);
         // Shifted up by 10 like the min label.
         var y = center.Y + tickRadius * Math.Sin(angleRad) - 10;
 
@@ -1440,12 +1423,9 @@ public sealed class RadialGauge : Control
 
         var angleSpan = endAngle - startAngle;
 
-        var majorTickAngle = angleSpan * MajorTicksSpacing / MaxValue;
         var amountOfMajorTicks = (int)(MaxValue / MajorTicksSpacing);
 
         var tickAngleStep = (double)angleSpan / amountOfMajorTicks;
-
-        var labelStep = MaxValue / amountOfMajorTicks;
 
         // Integer halving: 10 majors give i = 5, which is 140 + 5 * 26 = 270 degrees, straight up.
         // 5 majors would give i = 2, which lands left of the top.
@@ -1455,7 +1435,7 @@ public sealed class RadialGauge : Control
 
         var tickRadius = radius - 10;
 
-        var x = center.X + tickRadius * Math.Cos(angleRad); ;
+        var x = center.X + tickRadius * Math.Cos(angleRad);
         // This label is shifted down by 5 instead of up, so it sits below the point at the top of
         // the dial.
         var y = center.Y + tickRadius * Math.Sin(angleRad) + 5;
@@ -1725,7 +1705,7 @@ public sealed class RadialGauge : Control
         }
     }
 
-    private static void OnNeedLeCentreDiameterChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+    private static void OnNeedleCentreDiameterChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
     {
         var radialGauge = (RadialGauge)d;
 
