@@ -32,8 +32,7 @@ internal static class Monitor
 
         // Use pinvoke to access GetMonitorInfo
         GetMonitorInfo(hMonitor, ref monitorInfo);
-        var GdiName = monitorInfo.DeviceName;
-        return GdiName;
+        return monitorInfo.DeviceName;
     }
 
     public static string GetMonitorNameWmi(DisplayArea displayArea)
@@ -44,14 +43,14 @@ internal static class Monitor
 
         // Use pinvoke to access GetMonitorInfo
         GetMonitorInfo(hMonitor, ref monitorInfo);
-        var GdiName = monitorInfo.DeviceName;
+        var gdiName = monitorInfo.DeviceName;
 
         // WMI Queries
-        DISPLAY_DEVICE wmi = new DISPLAY_DEVICE { cb = Marshal.SizeOf(typeof(DISPLAY_DEVICE)) };
+        DISPLAY_DEVICE displayDevice = new DISPLAY_DEVICE { cb = Marshal.SizeOf(typeof(DISPLAY_DEVICE)) };
         // Index 0 under the GDI name returns the first monitor on that adapter; its DeviceID is
         // what the WMI entries are matched against.
-        EnumDisplayDevices(GdiName, 0, ref wmi, 1);
-        string DisplayDeviceID = wmi.DeviceID; // DeviceID from above
+        EnumDisplayDevices(gdiName, 0, ref displayDevice, 1);
+        string displayDeviceId = displayDevice.DeviceID; // DeviceID from above
         using (ManagementObjectSearcher mos = new ManagementObjectSearcher("Root\\WMI", "SELECT * FROM WmiMonitorID"))
         {
             using ManagementObjectCollection results = mos.Get();
@@ -62,7 +61,7 @@ internal static class Monitor
                 // Every "_0" is removed and backslashes become '#' before the substring test, so
                 // "DISPLAY\ABC\1&2_0" is looked for as "DISPLAY#ABC#1&2"; the first matching entry
                 // wins.
-                if (DisplayDeviceID.Contains(instanceName.Replace("_0", "").Replace("\\", "#")))
+                if (displayDeviceId.Contains(instanceName.Replace("_0", "").Replace("\\", "#")))
                 {
                     var names = (ushort[])mo["UserFriendlyName"];
                     // Characters are taken until the first zero element; a null array gives
@@ -80,7 +79,7 @@ internal static class Monitor
         var hMonitor = Win32Interop.GetMonitorFromDisplayId(displayArea.DisplayId);
         var monitorInfo = new MONITORINFOEX { Size = Marshal.SizeOf(typeof(MONITORINFOEX)) };
         GetMonitorInfo(hMonitor, ref monitorInfo);
-        string GdiName = monitorInfo.DeviceName;
+        string gdiName = monitorInfo.DeviceName;
 
         DISPLAY_DEVICE dd = new DISPLAY_DEVICE { cb = Marshal.SizeOf(typeof(DISPLAY_DEVICE)) };
 
@@ -94,7 +93,7 @@ internal static class Monitor
                 // The count covers only desktop-attached entries, so with entries 0 and 2 attached
                 // and entry 2 matching, the result is 2.
                 number++;
-                if (dd.DeviceName.Equals(GdiName, StringComparison.OrdinalIgnoreCase))
+                if (dd.DeviceName.Equals(gdiName, StringComparison.OrdinalIgnoreCase))
                 {
                     return number;//   Which number is System/Settings > Display aka Computer Management > Device Manager
                 }

@@ -46,7 +46,7 @@ public class DialogService : IDialogService
 
             // Returns Primary when the primary button is pressed and None when the dialog is
             // dismissed through the cancel button.
-            return await dialog.ShowAsync(); ;
+            return await dialog.ShowAsync();
         }
         catch (Exception error)
         {

@@ -89,10 +89,10 @@ public class NetworkingService : INetworkingService, IDisposable
     {
         // Events can still arrive after StopMonitoring. In that case _cts is null and the probe
         // runs with no token, or the source was disposed meanwhile and no probe runs.
-        System.Threading.CancellationToken token;
+        CancellationToken token;
         try
         {
-            token = _cts?.Token ?? System.Threading.CancellationToken.None;
+            token = _cts?.Token ?? CancellationToken.None;
         }
         catch (ObjectDisposedException)
         {
@@ -103,10 +103,10 @@ public class NetworkingService : INetworkingService, IDisposable
 
     private void OnNetworkChanged(object? sender, EventArgs e)
     {
-        System.Threading.CancellationToken token;
+        CancellationToken token;
         try
         {
-            token = _cts?.Token ?? System.Threading.CancellationToken.None;
+            token = _cts?.Token ?? CancellationToken.None;
         }
         catch (ObjectDisposedException)
         {

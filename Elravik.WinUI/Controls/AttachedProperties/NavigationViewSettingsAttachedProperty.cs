@@ -149,20 +149,20 @@ public static class NavigationViewSettingsAttachedProperty
     /// <remarks>
     /// Initializes a new instance of the <see cref="Recipient" /> class.
     /// </remarks>
-    /// <param name="nv">The NV.</param>
-    private sealed class Recipient(NavigationView nv)
+    /// <param name="navigationView">The view whose settings item is selected.</param>
+    private sealed class Recipient(NavigationView navigationView)
     {
         /// <summary>
         /// The recipient holds the view strongly, which keeps the target reachable for as long as
         /// the recipient is stored on it.
         /// </summary>
-        private readonly NavigationView navigationView = nv;
+        private readonly NavigationView navigationView = navigationView;
 
         /// <summary>
-        /// Receives the specified c.
+        /// Receives the specified message.
         /// </summary>
-        /// <param name="c">The c.</param>
-        public void Receive(NavigateToSettingsMessage c)
+        /// <param name="message">The message.</param>
+        public void Receive(NavigateToSettingsMessage message)
         {
             // SettingsItem is typed as object. When it is not a NavigationViewItem, for example
             // null, the message is silently ignored.

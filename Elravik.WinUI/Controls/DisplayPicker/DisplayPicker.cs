@@ -123,8 +123,7 @@ public sealed class DisplayPicker : Control
     /// </summary>
     private static void OnChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
     {
-        var i = (DisplayPicker)d;
-        i.Render();
+        ((DisplayPicker)d).Render();
     }
 
     protected override void OnApplyTemplate()

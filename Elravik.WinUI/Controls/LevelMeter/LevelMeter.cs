@@ -40,8 +40,7 @@ public sealed class LevelMeter : Control
 
     private static void OnMaxValueChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
     {
-        var i = (LevelMeter)d;
-        i.DrawFill();
+        ((LevelMeter)d).DrawFill();
     }
 
     public double Value
@@ -61,10 +60,10 @@ public sealed class LevelMeter : Control
 
     private static void IndicatorColorChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
     {
-        var i = (LevelMeter)d;
-        if (i.fillIndicator is not null)
+        var levelMeter = (LevelMeter)d;
+        if (levelMeter.fillIndicator is not null)
         {
-            i.fillIndicator.Fill = (Brush)e.NewValue;
+            levelMeter.fillIndicator.Fill = (Brush)e.NewValue;
         }
     }
 
@@ -73,8 +72,7 @@ public sealed class LevelMeter : Control
 
     private static void OnValueChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
     {
-        var i = (LevelMeter)d;
-        i.DrawFill();
+        ((LevelMeter)d).DrawFill();
     }
 
     protected override void OnApplyTemplate()

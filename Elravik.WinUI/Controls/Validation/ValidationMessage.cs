@@ -44,7 +44,7 @@ public class ValidationMessage : ContentControl
     /// Defaults to true, so every message is shown unless turned off; it has no change callback, so
     /// a new value shows only at the next refresh.
     /// </summary>
-    public static readonly DependencyProperty MultilineProperty =
+    public static readonly DependencyProperty MultiLineProperty =
        DependencyProperty.Register(nameof(MultiLine), typeof(bool), typeof(ValidationMessage), new PropertyMetadata(true));
 
     public static readonly DependencyProperty PropertyNameProperty =
@@ -58,8 +58,8 @@ public class ValidationMessage : ContentControl
 
     public bool MultiLine
     {
-        get => (bool)GetValue(MultilineProperty);
-        set => SetValue(MultilineProperty, value);
+        get => (bool)GetValue(MultiLineProperty);
+        set => SetValue(MultiLineProperty, value);
     }
 
     private static void OnPropertyNamePropertyChanged(DependencyObject sender, DependencyPropertyChangedEventArgs args)
