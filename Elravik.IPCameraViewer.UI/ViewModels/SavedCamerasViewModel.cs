@@ -70,7 +70,7 @@ namespace Elravik.IPCameraViewer.UI.ViewModels
                     // contents and order follow what is on screen after the removal.
                     var updatedList = new CameraList
                     {
-                        Cameras = new System.Collections.Generic.List<IIPCamera>(Cameras)
+                        Cameras = new List<IIPCamera>(Cameras)
                     };
                     settingsService.SetAppSetting("CameraList", updatedList);
                 }

@@ -21,5 +21,5 @@ public sealed partial class CamerasView : View
     /// The grid's x:Bind paths read Cameras and CameraSelectedCmd through this property; the cast
     /// throws if DataContext holds another type.
     /// </summary>
-    public CamerasViewModel ViewModel => (CamerasViewModel)base.DataContext;
+    public CamerasViewModel ViewModel => (CamerasViewModel)DataContext;
 }
