@@ -74,11 +74,8 @@ namespace Elravik.IPCameraViewer
         /// <param name="args">Details about the launch request and process.</param>
         protected override void OnLaunched(LaunchActivatedEventArgs args)
         {
-            var settService = IocService.Services.GetService<ISettingsService>();
-            var appService = IocService.Services.GetService<IApplicationService>();
-
-            this.appService = appService;
-            this.settingsService = settService;
+            settingsService = IocService.Services.GetService<ISettingsService>();
+            appService = IocService.Services.GetService<IApplicationService>();
 
             // Blocks launch until the single-instance task completes, before any window is
             // created.
@@ -103,23 +100,23 @@ namespace Elravik.IPCameraViewer
 
             var locService = IocService.Services.GetService<ILocalisationService>();
 
-            locService.SetApplicationLanguage((Elravik.WinUI.Interfaces.Models.ILocalisation)settService.GetSettings().Localisation);
+            locService.SetApplicationLanguage(settingsService.GetSettings().Localisation);
 
             appService.SetIcon("ElravikLogo.ico");
 
             // Bounds are restored only when both size keys exist. A missing X or Y falls back to
             // 0, and a missing IsMaximized falls back to false. For example, a saved width of 1200
             // and height of 700 with no position gives a 1200 by 700 window at 0,0.
-            if (settService.AppSettingExists("Window.Width") && settService.AppSettingExists("Window.Height"))
+            if (settingsService.AppSettingExists("Window.Width") && settingsService.AppSettingExists("Window.Height"))
             {
                 var bounds = new WindowBounds
                 {
-                    X = settService.AppSettingExists("Window.X") ? settService.GetAppSetting<int>("Window.X") : 0,
-                    Y = settService.AppSettingExists("Window.Y") ? settService.GetAppSetting<int>("Window.Y") : 0,
-                    Width = settService.GetAppSetting<int>("Window.Width"),
-                    Height = settService.GetAppSetting<int>("Window.Height"),
-                    IsMaximized = settService.AppSettingExists("Window.IsMaximized")
-                        ? settService.GetAppSetting<bool>("Window.IsMaximized")
+                    X = settingsService.AppSettingExists("Window.X") ? settingsService.GetAppSetting<int>("Window.X") : 0,
+                    Y = settingsService.AppSettingExists("Window.Y") ? settingsService.GetAppSetting<int>("Window.Y") : 0,
+                    Width = settingsService.GetAppSetting<int>("Window.Width"),
+                    Height = settingsService.GetAppSetting<int>("Window.Height"),
+                    IsMaximized = settingsService.AppSettingExists("Window.IsMaximized")
+                        ? settingsService.GetAppSetting<bool>("Window.IsMaximized")
                         : false
                 };
                 appService.ApplyWindowBounds(bounds);

@@ -157,9 +157,9 @@ namespace Elravik.IPCameraViewer.ViewModels
         {
             try
             {
-                var version = Assembly.GetEntryAssembly()!.GetName().Version;
+                var assemblyVersion = Assembly.GetEntryAssembly()!.GetName().Version!;
                 var versionDesc = localisationService.GetResourceString("Resources/Version/Text");
-                Version = $"{versionDesc} {version!.Major}.{version!.Minor}.{version!.Build}.{version!.Revision} ";
+                Version = $"{versionDesc} {assemblyVersion.Major}.{assemblyVersion.Minor}.{assemblyVersion.Build}.{assemblyVersion.Revision} ";
                 Settings = settingsService.GetSettings();
                 Themes = themeService.Themes();
                 Localisations = localisationService.Localisations;

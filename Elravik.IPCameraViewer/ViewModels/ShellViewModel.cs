@@ -207,25 +207,25 @@ namespace Elravik.IPCameraViewer.ViewModels
 
                 // Each item's Tag holds its page type; OnNavigateTo navigates to it, and
                 // OnNavigated, RebuildMenuItems and EnsureMenuItemSelected match on it.
-                FontIcon theme = new FontIcon() { Glyph = "\uE714"};
-                NavigationViewItem cameras = new NavigationViewItem
+                FontIcon icon = new FontIcon() { Glyph = "\uE714"};
+                NavigationViewItem menuItem = new NavigationViewItem
                 {
                     Content = localisationService.GetResourceString("Resources/Cameras/Text"),
-                    Icon = theme,
+                    Icon = icon,
                     Tag = typeof(CamerasView),
                     IsEnabled = true,
                 };
-                MenuItems.Add(cameras);
+                MenuItems.Add(menuItem);
 
-                theme = new FontIcon() { Glyph = "\uF7EE" };
-                cameras = new NavigationViewItem
+                icon = new FontIcon() { Glyph = "\uF7EE" };
+                menuItem = new NavigationViewItem
                 {
                     Content = localisationService.GetResourceString("Resources/SavedCameras/Text"),
-                    Icon = theme,
+                    Icon = icon,
                     Tag = typeof(SavedCamerasView),
                     IsEnabled = true,
                 };
-                MenuItems.Add(cameras);
+                MenuItems.Add(menuItem);
 
                 // Makes the cameras item the initial selection.
                 SelectedMenuItem = MenuItems.FirstOrDefault();
@@ -377,17 +377,17 @@ namespace Elravik.IPCameraViewer.ViewModels
                 return;
             }
 
-            foreach (NavigationViewItem menuItems in MenuItems)
+            foreach (NavigationViewItem menuItem in MenuItems)
             {
                 // Children are assumed to be NavigationViewItem instances by the Cast below.
-                if (menuItems.MenuItems.Any())
+                if (menuItem.MenuItems.Any())
                 {
-                    foreach (NavigationViewItem child in menuItems.MenuItems.Cast<NavigationViewItem>())
+                    foreach (NavigationViewItem child in menuItem.MenuItems.Cast<NavigationViewItem>())
                     {
                         if (child.Tag == previousSelectedMenuItem.Tag)
                         {
                             child.IsSelected = true;
-                            menuItems.IsExpanded = true;
+                            menuItem.IsExpanded = true;
                         }
                     }
                 }
