@@ -42,7 +42,7 @@ namespace Elravik.AddrBKMgr.Models
         }
         #endregion
 
-        #region Private Membebrs
+        #region Private Members
         private ObservableCollection<DataField> radioIdFields;
         /// <summary>
         /// Each output field defaults to a 5-character limit, a single space as separator, and the

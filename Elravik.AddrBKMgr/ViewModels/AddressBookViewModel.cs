@@ -311,7 +311,7 @@ public partial class AddressBookViewModel : ObservableObject, INavigationAware
         try
         {
             var assembly = System.Reflection.Assembly.GetExecutingAssembly();
-            var resourceName = $"Elravik.AddrBKMgr.Resources.template.tpl";
+            var resourceName = "Elravik.AddrBKMgr.Resources.template.tpl";
             string resourcesText = "";
 
             using (Stream? stream = assembly.GetManifestResourceStream(resourceName))
@@ -392,7 +392,7 @@ public partial class AddressBookViewModel : ObservableObject, INavigationAware
                 await ProcessAddressBookRecord();
             }
 
-            ConvertedDataSize = Calc();
+            ConvertedDataSize = CalculateConvertedDataSize();
 
             IsDownloadingUserData = false;
             IsConvertingUserData = false;
@@ -498,12 +498,11 @@ public partial class AddressBookViewModel : ObservableObject, INavigationAware
                 using (var responseStream = new StreamReader(result.Path))
                 using (var csv = new CsvReader(responseStream, CultureInfo.InvariantCulture))
                 {
-                    var records = await csv.GetRecordsAsync<User>().ToListAsync();
-                    this.records = records;
+                    records = await csv.GetRecordsAsync<User>().ToListAsync();
                     await ProcessAddressBookRecord();
                 }
 
-                ConvertedDataSize = Calc();
+                ConvertedDataSize = CalculateConvertedDataSize();
 
                 IsConvertingUserData = false;
 
@@ -918,7 +917,7 @@ public partial class AddressBookViewModel : ObservableObject, INavigationAware
     /// up to a full kilobyte. Any exception is logged and the estimate becomes 0 instead of
     /// propagating.
     /// </summary>
-    private int Calc()
+    private int CalculateConvertedDataSize()
     {
         try
         {

@@ -30,7 +30,7 @@ public class DataDesignViewModel : ObservableObject, INavigationAware
     private string selectedFirstnameField;
     private string selectedLastnameField;
     private string selectedCityField;
-    private string selectedSateField;
+    private string selectedStateField;
     private string selectedCountryField;
 
     private ObservableCollection<int> maxLength;
@@ -71,8 +71,8 @@ public class DataDesignViewModel : ObservableObject, INavigationAware
 
     public string SelectedStateField
     {
-        get => selectedSateField;
-        set => SetProperty(ref selectedSateField, value);
+        get => selectedStateField;
+        set => SetProperty(ref selectedStateField, value);
     }
     public string SelectedCountryField
     {

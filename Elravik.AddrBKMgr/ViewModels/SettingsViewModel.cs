@@ -76,7 +76,7 @@ public class SettingsViewModel : ObservableObject, INavigationAware, IPageAware
         try
         {
             var ver = Assembly.GetEntryAssembly().GetName().Version;
-            Version = $"{"Version"} {ver.Major}.{ver.Minor}.{ver.Build}.{ver.Revision} ";
+            Version = $"Version {ver.Major}.{ver.Minor}.{ver.Build}.{ver.Revision} ";
 
             // Settings and lists are fetched again on every visit, so the page reflects the stored
             // state.
@@ -131,7 +131,7 @@ public class SettingsViewModel : ObservableObject, INavigationAware, IPageAware
     {
         // The cast throws InvalidCastException if Settings.Theme holds something that is not an
         // ITheme.
-        themeService.SetTheme((ITheme)Settings.Theme);
+        themeService.SetTheme(Settings.Theme);
     }
 
     private void OnLocalisationSelected()

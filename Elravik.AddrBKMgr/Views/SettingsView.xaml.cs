@@ -1,5 +1,5 @@
 using Elravik.AddrBKMgr.ViewModels;
-using Services = Elravik.Ioc.Services;
+using Elravik.Ioc.Services;
 using Microsoft.Extensions.DependencyInjection;
 
 namespace Elravik.AddrBKMgr.Views;
@@ -12,6 +12,6 @@ public sealed partial class SettingsView
   {
     InitializeComponent();
     // GetService returns null when unregistered, leaving ViewModel null for the bindings.
-    DataContext = Services.IocService.Services.GetService<SettingsViewModel>();
+    DataContext = IocService.Services.GetService<SettingsViewModel>();
   }
 }
