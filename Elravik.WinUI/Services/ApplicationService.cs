@@ -56,7 +56,7 @@ public class ApplicationService : IApplicationService
         {
             // The handler is hooked onto the incoming Application before the field changes,
             // because SetupUnhandledException unhooks it from the previous value of this.app.
-            SetupUnhandledException(ref value);
+            SetupUnhandledException(value);
             app = value;
             // App is set on the UI thread, whose dispatcher this is.
             AppDispatcher ??= DispatcherQueue.GetForCurrentThread();
@@ -262,7 +262,7 @@ public class ApplicationService : IApplicationService
         AppDispatcher?.TryEnqueue(() => SetMinimized(false));
     }
 
-    private void SetupUnhandledException(ref Application app)
+    private void SetupUnhandledException(Application app)
     {
         if (this.app != null)
         {
